@@ -14,7 +14,8 @@ namespace UnityEngine
         public static void Log(object message) => Console.Error.WriteLine(message);
         public static void LogWarning(object message) => Console.Error.WriteLine("warning: " + message);
         public static void LogError(object message) => Console.Error.WriteLine("error: " + message);
-        public static void LogException(Exception e) => Console.Error.WriteLine("exception: " + e);
+        public static void LogException(Exception e) =>
+            Console.Error.WriteLine($"exception: {e.GetType().Name}: {e.Message} {e.StackTrace?.Split('\n').FirstOrDefault(l => !l.Contains(" System."))?.Trim()}");
     }
 
     public static class Time

@@ -14,6 +14,14 @@ namespace UnityEngine.OpenHarmony
         private static Dictionary<int, Webview> _webviews = new();
         private static int _nextInstanceId;
 
+        // The ArkTS side reports state changes, events and posted messages through these.
+        static Webview()
+        {
+            OpenHarmonyWebSide.RegisterCallback(nameof(WebviewStateCallback), new JSCallbackFunc(WebviewStateCallback));
+            OpenHarmonyWebSide.RegisterCallback(nameof(WebviewEventCallback), new JSCallbackFunc(WebviewEventCallback));
+            OpenHarmonyWebSide.RegisterCallback(nameof(WebviewReceiveMessageCallback), new JSCallbackFunc(WebviewReceiveMessageCallback));
+        }
+
         private WebviewInfo webviewInfo
         {
             // Null when no entry exists for Index.
@@ -82,6 +90,7 @@ namespace UnityEngine.OpenHarmony
 
             public void Execute()
             {
+                OpenHarmonyWebSide.Call(_funcName, _parameters);
             }
         }
 
@@ -281,6 +290,7 @@ namespace UnityEngine.OpenHarmony
             // JsonUtility cannot serialise a top-level list, so the list is wrapped in an object
             // and the bare array is cut back out.
             string json = WrapperJsonStringStrip(JsonUtility.ToJson(infoList));
+            OpenHarmonyWebSide.SyncWebviewInfo(json);
             isInfoDirty = false;
         }
 
@@ -489,6 +499,7 @@ namespace UnityEngine.OpenHarmony
         /// </summary>
         public static void PostMessageToJavaScript(string messageType, string messageData)
         {
+            OpenHarmonyWebSide.PostMessage(messageType, messageData);
         }
         
 

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+static partial class Scene
+{
+    static void BuildDetail()
+    {
+    }
+}
