@@ -110,7 +110,8 @@ show Panel-Draw", data);
         Assert.Equal(new[] { 8.0, 9, 10 }, measured.Select(p => p.x));
         for (int n = 8; n <= 10; n++) Assert.Equal(Table("SingleParticleSeparationEnergy", 8 + n, 8, 13, 9), measured[n - 8].v, 2);
         Assert.Contains("O", sn.Labels);
-        Assert.Equal(3, sn.Lines.Count(l => l.StartsWith("    linePrefab(Clone)") && l.Contains(Black)) / measured.Count);
+        // Each point carries its error bar and two caps.
+        Assert.Equal(3 * measured.Count, sn.Lines.Count(l => l.StartsWith("    linePrefab(Clone)") && l.Contains(Black)));
         var ticks = sn.Lines.Where(l => l.TrimStart().StartsWith("Y-") && !l.EndsWith("inactive")).Select(l => double.Parse(Text(l), CultureInfo.InvariantCulture)).ToList();
         Assert.True(ticks[0] <= measured.Min(p => p.v) && ticks[^1] + (ticks[1] - ticks[0]) >= measured.Max(p => p.v));
 
