@@ -60,6 +60,7 @@ static partial class Scene
     static void BuildMap()
     {
         map = Obj("NuclideMap");
+        map.transform.position = new Vector3(-200, 0, 0);
         var zoom = map.AddComponent<Zoom>();
         zoom.user = userSet;
         zoom.MainCamera = mainCamera;
@@ -81,9 +82,39 @@ static partial class Scene
             square.transform.localScale = new Vector3(0.3f, 0.3f, 1);
             square.transform.localPosition = new Vector3(0.35f, 0.35f - 0.35f * (i - 1), -0.1f);
             square.AddComponent<SpriteRenderer>();
-            square.AddComponent<Show_Isomer>().User = userSet;
+            var isomer = square.AddComponent<Show_Isomer>();
+            isomer.User = userSet;
             square.AddComponent<Show_IsomerColor>().Player_Setting = userSet;
+            // Child 1 is the name shown on dark squares; children 2-7 are the labels.
+            Obj("Frame", square).AddComponent<SpriteRenderer>();
+            Obj("Name", square).AddComponent<TextMesh>();
+            isomer.Mark = Obj("Mark", square);
+            isomer.Mass = Obj("Mass", square);
+            isomer.Jpi = Obj("Jpi", square);
+            foreach (var g in new[] { isomer.Mark, isomer.Mass, isomer.Jpi, Obj("A_Text", square), Obj("n_Text", square), Obj("UncertainIsomer", square) })
+                g.AddComponent<TextMesh>();
         }
+
+        // The label a cell clones when it comes into view; the clone lands after the isomer squares, at child
+        // Isomer_showNumber. Children 0-10 and 12 carry a TextMesh (ShowColor indexes them), child 4 is Mass (Show_Name.Update).
+        var label = Obj("NuclideInformation", active: false);
+        TextMesh LabelText(string name) => Obj(name, label).AddComponent<TextMesh>();
+        showName.Text_Box = label;
+        showName.Name = LabelText("Name").gameObject;
+        showName.Name_Lage = LabelText("Name_Lage").gameObject;
+        showName.A_Text = LabelText("A_Text").gameObject;
+        showName.A_Text_Lage = LabelText("A_Text_Lage").gameObject;
+        showName.Mass = LabelText("Mass").gameObject;
+        showName.n_Text = LabelText("n_Text").gameObject;
+        var uncertain = LabelText("UncertainIsomer");
+        uncertain.text = "?";
+        showName.UncertainIsomer = uncertain.gameObject;
+        showName.Jpi = LabelText("Jpi").gameObject;
+        LabelText("Text_8");
+        LabelText("Text_9");
+        LabelText("Text_10");
+        Obj("UserRecord", label, active: false).AddComponent<SpriteRenderer>();
+        LabelText("Text_12");
 
         nameTemplate = Obj("Name");
         nameTemplate.AddComponent<TextMesh>();

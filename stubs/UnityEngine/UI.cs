@@ -165,8 +165,9 @@ namespace UnityEngine.UI
         public OnChangeEvent onValueChanged = new();
         public SubmitEvent onEndEdit = new();
         [SerializeField] string m_Text = "";
+        public Text textComponent;
         public bool isFocused { get; private set; }
-        public string text { get => m_Text; set { m_Text = value ?? ""; onValueChanged.Invoke(m_Text); } }
+        public string text { get => m_Text; set { m_Text = value ?? ""; if (textComponent != null) textComponent.text = m_Text; onValueChanged.Invoke(m_Text); } }
         public void ActivateInputField() => isFocused = true;
         public void DeactivateInputField() => isFocused = false;
         public void Select() => isFocused = true;
