@@ -73,6 +73,20 @@ public class ViewTests
     }
 
     [Fact]
+    public void IsomerSquaresShowTheirLabelsOnlyFromZoom3()
+    {
+        // Isomers on (I), zoom 4, up over 26Al (N = 13, Z = 13) and its isomer 26Alm; then zoom 2.5.
+        var run = Run.Program("key I\nscroll 3\nhold UpArrow 1\nshow NuclideMap\nscroll -1.5\nshow NuclideMap");
+        var al = Cell(run, -228, 12);
+        Assert.Contains("Mark (-228.996,11.02) text \"m\" rgb(0,0,0)", al);
+        Assert.Contains(al, l => l.StartsWith("Mass (-228.996,11.02) text \"6.346(2) s\\nExc 228.306(13)"));
+        Assert.Contains("Jpi (-228.996,11.02) text \"0+\" rgb(0,0,0)", al);
+        al = Cell(run, -217.5f, 7.5f, 1);
+        Assert.Contains("Mark inactive", al);
+        Assert.Contains("Mass inactive", al);
+    }
+
+    [Fact]
     public void QuickSearchMovesToTheNuclideAtMaxScaleAndClosesTheTable()
     {
         var run = Run.Program("key S\nshow Table\ntype Canvas/Table/InputField 26Al\nkey Return\nshow Incamera\nshow Table\nshow NuclideMap");
