@@ -185,7 +185,9 @@ namespace UnityEngine
                     for (int i = 0; i < int.Parse(w[2]) && !quit; i++) { Input.held.Add(k); Frame(); }
                     Input.held.Remove(k); Input.up.Add(k);
                     Frames(Settle); return;
-                case "click": Click(Resolve(w[1]), w.Length > 2 ? int.Parse(w[2]) : 0); return;
+                case "click":
+                    bool withButton = w.Length > 2 && int.TryParse(w[^1], out _);
+                    Click(Resolve(string.Join(" ", w[1..(withButton ? ^1 : ^0)])), withButton ? int.Parse(w[^1]) : 0); return;
                 case "type":
                     {
                         var g = Resolve(w[1]);
@@ -210,7 +212,7 @@ namespace UnityEngine
                 case "swipe": Touches(0, F(w[1]), F(w[2]), false); return;
                 case "screen": Screen.width = int.Parse(w[1]); Screen.height = int.Parse(w[2]); Frames(Settle); return;
                 case "pick": SFB.StandaloneFileBrowser.picked = line.Substring(5).Trim(); return;
-                case "show": Show(Resolve(w[1]), 0); return;
+                case "show": Show(Resolve(line.Substring(5).Trim()), 0); return;
                 case "quit": Application.Quit(); return;
                 default: throw new Exception("unknown command " + w[0]);
             }
