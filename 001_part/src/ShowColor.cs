@@ -171,8 +171,8 @@ public class ShowColor : MonoBehaviour {
                 }
 
 
-                // Year-scale units from ky to 'yy' share dark blue, category 2.
-                if (Creat_Nuclide_Map.AME_Data[AME_Location].Halflife_Unit == "yy"
+                // Year-scale units from ky to 'y' share dark blue, category 2.
+                if (Creat_Nuclide_Map.AME_Data[AME_Location].Halflife_Unit == "y"
                     || Creat_Nuclide_Map.AME_Data[AME_Location].Halflife_Unit == "My"
                     || Creat_Nuclide_Map.AME_Data[AME_Location].Halflife_Unit == "Ky"
                     || Creat_Nuclide_Map.AME_Data[AME_Location].Halflife_Unit == "ky") {

@@ -169,7 +169,7 @@ public class Show_IsomerColor : MonoBehaviour {
             // 11 is the bucket for any unit not listed below, drawn in the default purple.
             int mode = 11;
 
-            // Unit strings are compared case-sensitively, so "yy" and "Yy" fall in different
+            // Unit strings are compared case-sensitively, so "y" and "Yy" fall in different
             // groups. Later tests overwrite earlier ones: stable replaces the year groups, and any
             // unit from "d" down to "ps" replaces stable.
             if (Creat_Nuclide_Map.AME_Data[AME_location].Halflife_Unit == "Gy" || Creat_Nuclide_Map.AME_Data[AME_location].Halflife_Unit == "Ey" || Creat_Nuclide_Map.AME_Data[AME_location].Halflife_Unit == "Py" || Creat_Nuclide_Map.AME_Data[AME_location].Halflife_Unit == "Zy" || Creat_Nuclide_Map.AME_Data[AME_location].Halflife_Unit == "Yy" || Creat_Nuclide_Map.AME_Data[AME_location].Halflife_Unit == "Ty")
@@ -181,8 +181,8 @@ public class Show_IsomerColor : MonoBehaviour {
                 gameObject.transform.GetComponent<SpriteRenderer>().color = new Color(Color_R / 255, Color_G / 255, Color_B / 255);
                 Dark_backGround = true;
             }
-            if (Creat_Nuclide_Map.AME_Data[AME_location].Halflife_Unit == "yy" || Creat_Nuclide_Map.AME_Data[AME_location].Halflife_Unit == "My" || Creat_Nuclide_Map.AME_Data[AME_location].Halflife_Unit == "Ky" || Creat_Nuclide_Map.AME_Data[AME_location].Halflife_Unit == "ky")
-            {//对应字符     yy, My, Ky, ky     
+            if (Creat_Nuclide_Map.AME_Data[AME_location].Halflife_Unit == "y" || Creat_Nuclide_Map.AME_Data[AME_location].Halflife_Unit == "My" || Creat_Nuclide_Map.AME_Data[AME_location].Halflife_Unit == "Ky" || Creat_Nuclide_Map.AME_Data[AME_location].Halflife_Unit == "ky")
+            {//对应字符     y, My, Ky, ky     
                 mode = 2;
                 float Color_R = 0;
                 float Color_G = 0;
