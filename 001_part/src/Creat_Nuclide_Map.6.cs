@@ -306,14 +306,14 @@ public partial class Creat_Nuclide_Map : MonoBehaviour
         if (data.NewNucleus) return Color.gray;
         if (data.half_life == null) return Color.gray;
 
-        string halfLife = data.half_life;
+        string halfLife = data.Halflife_Unit + "  ";
         int len = halfLife.Length;
-        if (len < 10) return Color.gray;
-        // The unit is read at fixed offsets 10 and 9 characters from the end, so the half-life
-        // text must keep a fixed-width tail after the unit. Shorter strings have already been sent
-        // to grey.
-        char unit = halfLife[len - 10];
-        char unit2 = halfLife[len - 9];
+        if (len < 3 && !data.stable) return Color.gray;
+        // The unit is the stored Halflife_Unit (e.g. "ky", "y", "ms"), padded with spaces so that
+        // a one-letter unit still has a second character. Entries without a unit (and not stable)
+        // have already been sent to grey.
+        char unit = halfLife[0];
+        char unit2 = halfLife[1];
 
         // && binds tighter than ||, so this means stable, or a prefix from GEPZYT followed by 'y'.
         if (data.stable || "GEPZYT".IndexOf(unit) >= 0 && (unit2 == 'y')) return Color.black;
@@ -389,7 +389,7 @@ public partial class Creat_Nuclide_Map : MonoBehaviour
         string jpiStr = data.Jpi;
         int commaIndex = jpiStr.IndexOf(',');
         // Only the value before the first comma is used.
-        string spinStr = (commaIndex >= 0) ? jpiStr.Substring(0, commaIndex) : jpiStr;
+        string spinStr = ((commaIndex >= 0) ? jpiStr.Substring(0, commaIndex) : jpiStr).Trim('(', ')', '+', '-', '#', '*');
 
         double spin = 0.0;
         // 分数形式解析（示例处理 X/Y 格式）
