@@ -781,7 +781,7 @@ public partial class Creat_Nuclide_Map : MonoBehaviour
                 {
                     IsTrue = true;
                     int XNum = Dripline_First_N_num;
-                    int ZNum = Dripline_First_Z_num + 1;
+                    int ZNum = Dripline_First_Z_num;
                     Vector3 Temp_Position;
                     Temp_Position.x = Dripline_Position_original.x + (XNum - Dripline_LocationN) * X_step + 0.5f * X_step;
                     Temp_Position.y = Dripline_Position_original.y + (ZNum - Dripline_LocationZ) * Y_step + 0.5f * Y_step;
@@ -1018,7 +1018,7 @@ public partial class Creat_Nuclide_Map : MonoBehaviour
                 {
                     IsTrue = true;
                     int XNum = Dripline_First_N_num;
-                    int ZNum = Dripline_First_Z_num + 1;
+                    int ZNum = Dripline_First_Z_num;
                     Vector3 Temp_Position;
                     Temp_Position.x = Dripline_Position_original.x + (XNum - Dripline_LocationN) * X_step + 0.5f * X_step;
                     Temp_Position.y = Dripline_Position_original.y + (ZNum - Dripline_LocationZ) * Y_step + 0.5f * Y_step;
