@@ -1,0 +1,88 @@
+// Jobs 12, 14 and 16: the background palette, the notes with the exit dialog and the language switch, and the PNG
+// sample, run from the program's start as a user does.
+using Xunit;
+
+public class NotesTests
+{
+    static string Png(int width, int height)
+    {
+        var path = Path.Combine(Directory.CreateTempSubdirectory("png").FullName, "image.png");
+        var header = new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G', 13, 10, 26, 10, 0, 0, 0, 13, (byte)'I', (byte)'H', (byte)'D', (byte)'R' };
+        var size = new[] { width, height }.SelectMany(v => BitConverter.GetBytes(v).Reverse());
+        File.WriteAllBytes(path, header.Concat(size).Concat(new byte[] { 8, 2, 0, 0, 0, 0, 0, 0, 0 }).ToArray());
+        return path;
+    }
+
+    [Fact]
+    public void Job12_PaletteColoursTheBackdropAndResets()
+    {
+        var run = Run.Program(string.Join("\n",
+            "key B", "point Color_palette/SV_Area 0.9 0.1", "show BackGround",
+            "point Color_palette/SV_Area 0.2 0.95", "show BackGround",
+            "point Color_palette/Hue_Bar 0.5 0.5", "show BackGround",
+            "click Color_palette/DefaultColor", "show BackGround", "key B", "show Color_palette"));
+        Assert.Equal(new[]
+        {
+            "BackGround (0,0) camera background rgb(0.1,0.01,0.01) size 5",
+            "BackGround (0,0) camera background rgb(0.95,0.76,0.76) size 5",
+            "BackGround (0,0) camera background rgb(0.76,0.95,0.95) size 5",
+            "BackGround (0,0) camera background rgb(0.424,0.424,0.424) size 5",
+        }, run.Lines("BackGround"));
+        Assert.Equal("Color_palette inactive", run.Line("Color_palette"));
+    }
+
+    [Fact]
+    public void Job14_HelpExitDialogSettingsLanguageAndQuit()
+    {
+        var run = Run.Program(string.Join("\n",
+            "key H", "show Obj_Help_Note/Panel", "key H", "show Obj_Help_Note/Panel",
+            "key Escape", "show Esc_obj/Panel", "key N", "show Esc_obj/Panel", "show Obj_neutron/Text",
+            "click Setting/Set_parameters", "show Setting/Setting_Panel",
+            "click Setting/Setting_Panel/Change_Language", "show Setting/Setting_Panel",
+            "key H", "show Obj_Help_Note/Panel", "screen 1080 1920", "show Obj_Help_Note/Panel",
+            "key Escape", "key Y", "show Esc_obj"));
+        var panels = run.Lines("Panel").ToList();
+        Assert.StartsWith("Panel (", panels[0]);
+        Assert.Equal("Panel inactive", panels[1]);
+        Assert.StartsWith("Panel (", panels[2]);
+        Assert.Equal("Panel inactive", panels[3]);
+        Assert.Equal("Text (960,540) text \"\" rgb(1,1,1)", run.Lines("Text").Last());
+        Assert.StartsWith("Setting_Panel (", run.Lines("Setting_Panel").First());
+        Assert.Equal("Setting_Panel inactive", run.Lines("Setting_Panel").Last());
+        Assert.Equal("English inactive", run.Lines("English").Last().Trim());
+        Assert.StartsWith("Chinese (", run.Lines("Chinese").Last().Trim());
+        Assert.StartsWith("Panel (", panels[4]);
+        Assert.Equal("Panel inactive", panels[5]);
+        Assert.Empty(run.Lines("Esc_obj"));
+        Assert.Contains("Quit", run.Err);
+    }
+
+    [Fact]
+    public void EscapeClosesOneNotePerPressThenOpensTheDialogThenQuits()
+    {
+        var run = Run.Program(string.Join("\n",
+            "key H", "key A", "key Escape", "show Obj_Help_Note/Panel", "show Obj_About_Note/Panel",
+            "key Escape", "show Obj_About_Note/Panel", "show Esc_obj/Panel",
+            "key Escape", "show Esc_obj/Panel", "key Escape", "show Esc_obj"));
+        var panels = run.Lines("Panel").ToList();
+        Assert.Equal("Panel inactive", panels[0]);
+        Assert.StartsWith("Panel (", panels[1]);
+        Assert.Equal("Panel inactive", panels[2]);
+        Assert.Equal("Panel inactive", panels[3]);
+        Assert.StartsWith("Panel (", panels[4]);
+        Assert.Empty(run.Lines("Esc_obj"));
+    }
+
+    [Fact]
+    public void Job16_PngOpensIntoTheRawImage_CancelledDialogChangesNothing()
+    {
+        var run = Run.Program(string.Join("\n",
+            "click OpenFileImage/Open_PNG", "show OpenFileImage/RawImage",
+            "pick " + Png(3, 2), "click OpenFileImage/Open_PNG", "show OpenFileImage/RawImage",
+            "click OpenFileImage/Open_PNG", "show OpenFileImage/RawImage"));
+        var images = run.Lines("RawImage").ToList();
+        Assert.EndsWith(" no texture", images[0]);
+        Assert.EndsWith(" texture 3x2", images[1]);
+        Assert.EndsWith(" texture 3x2", images[2]);
+    }
+}
