@@ -16,11 +16,13 @@ public class NotesTests
     [Fact]
     public void Job12_PaletteColoursTheBackdropAndResets()
     {
+        // Zoomed out, the count of coloured nuclides shows; its text follows BlackGround as the grid lines do.
         var run = Run.Program(string.Join("\n",
-            "key B", "point Color_palette/SV_Area 0.9 0.1", "show BackGround",
-            "point Color_palette/SV_Area 0.2 0.95", "show BackGround",
+            "scroll -1", "scroll -1", "scroll -1", "key B",
+            "point Color_palette/SV_Area 0.9 0.1", "show BackGround", "show obj_show_Number",
+            "point Color_palette/SV_Area 0.2 0.95", "show BackGround", "show obj_show_Number",
             "point Color_palette/Hue_Bar 0.5 0.5", "show BackGround",
-            "click Color_palette/DefaultColor", "show BackGround", "key B", "show Color_palette"));
+            "click Color_palette/DefaultColor", "show BackGround", "show obj_show_Number", "key B", "show Color_palette"));
         Assert.Equal(new[]
         {
             "BackGround (0,0) camera background rgb(0.1,0.01,0.01) size 5",
@@ -28,6 +30,7 @@ public class NotesTests
             "BackGround (0,0) camera background rgb(0.76,0.95,0.95) size 5",
             "BackGround (0,0) camera background rgb(0.424,0.424,0.424) size 5",
         }, run.Lines("BackGround"));
+        Assert.Equal(new[] { "rgb(1,1,1)", "rgb(0,0,0)", "rgb(1,1,1)" }, run.Lines("obj_show_Number").Select(l => l.Split(' ').Last()));
         Assert.Equal("Color_palette inactive", run.Line("Color_palette"));
     }
 
@@ -39,20 +42,23 @@ public class NotesTests
             "key Escape", "show Esc_obj/Panel", "key N", "show Esc_obj/Panel", "show Obj_neutron/Text",
             "click Setting/Set_parameters", "show Setting/Setting_Panel",
             "click Setting/Setting_Panel/Change_Language", "show Setting/Setting_Panel",
-            "key H", "show Obj_Help_Note/Panel", "screen 1080 1920", "show Obj_Help_Note/Panel",
+            "key H", "key A", "show Obj_Help_Note/Panel", "show Obj_About_Note/Panel",
+            "screen 1080 1920", "show Obj_Help_Note/Panel", "show Obj_About_Note/Panel",
             "key Escape", "key Y", "show Esc_obj"));
         var panels = run.Lines("Panel").ToList();
         Assert.StartsWith("Panel (", panels[0]);
         Assert.Equal("Panel inactive", panels[1]);
         Assert.StartsWith("Panel (", panels[2]);
         Assert.Equal("Panel inactive", panels[3]);
-        Assert.Equal("Text (960,540) text \"\" rgb(1,1,1)", run.Lines("Text").Last());
+        Assert.Equal("Text (960,540) text \"\" rgb(1,1,1)", run.Lines("Text").Single(l => !l.StartsWith(" ")));
         Assert.StartsWith("Setting_Panel (", run.Lines("Setting_Panel").First());
         Assert.Equal("Setting_Panel inactive", run.Lines("Setting_Panel").Last());
         Assert.Equal("English inactive", run.Lines("English").Last().Trim());
         Assert.StartsWith("Chinese (", run.Lines("Chinese").Last().Trim());
         Assert.StartsWith("Panel (", panels[4]);
-        Assert.Equal("Panel inactive", panels[5]);
+        Assert.StartsWith("Panel (", panels[5]);
+        Assert.Equal("Panel inactive", panels[6]);
+        Assert.Equal("Panel inactive", panels[7]);
         Assert.Empty(run.Lines("Esc_obj"));
         Assert.Contains("Quit", run.Err);
     }
