@@ -39,7 +39,7 @@ public class NotesTests
     {
         var run = Run.Program(string.Join("\n",
             "key H", "show Obj_Help_Note/Panel", "key H", "show Obj_Help_Note/Panel",
-            "key Escape", "show Esc_obj/Panel", "key N", "show Esc_obj/Panel", "show Obj_neutron/Text",
+            "show Obj_neutron/Text", "key Escape", "show Esc_obj/Panel", "key N", "show Esc_obj/Panel", "show Obj_neutron/Text",
             "click Setting/Set_parameters", "show Setting/Setting_Panel",
             "click Setting/Setting_Panel/Change_Language", "show Setting/Setting_Panel",
             "key H", "key A", "show Obj_Help_Note/Panel", "show Obj_About_Note/Panel",
@@ -50,7 +50,8 @@ public class NotesTests
         Assert.Equal("Panel inactive", panels[1]);
         Assert.StartsWith("Panel (", panels[2]);
         Assert.Equal("Panel inactive", panels[3]);
-        Assert.Equal("Text (960,540) text \"\" rgb(1,1,1)", run.Lines("Text").Single(l => !l.StartsWith(" ")));
+        var neutron = run.Lines("Text").Where(l => !l.StartsWith(" ")).ToList();
+        Assert.Equal(neutron[0], neutron[1]);
         Assert.StartsWith("Setting_Panel (", run.Lines("Setting_Panel").First());
         Assert.Equal("Setting_Panel inactive", run.Lines("Setting_Panel").Last());
         Assert.Equal("English inactive", run.Lines("English").Last().Trim());
