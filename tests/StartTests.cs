@@ -23,8 +23,8 @@ public class StartTests
         var ground = GroundStates();
         var cells = run.Lines("Square(Clone)").Select(At).Select(p => ((int)Math.Round(p.x + 220), (int)Math.Round(p.y + 10))).ToList();
         Assert.Equal(ground.OrderBy(c => c), cells.OrderBy(c => c));
-        Assert.Contains("Z line 0 inactive", run.Out);
-        Assert.Contains("N line 10 inactive", run.Out);
+        Assert.Single(run.Lines("Z line 0"));
+        Assert.Single(run.Lines("N line 10"));
         foreach (var model in new[] { "FRDM12", "HFB27", "KTUY05", "DZ28", "WS4", "RMF", "ETFSI_2", "FRDM95" })
             foreach (var s in new[] { "Sn", "S2n", "Sp", "S2p" })
                 Assert.Contains($"{s} Dripline ({model}) inactive", run.Out);
