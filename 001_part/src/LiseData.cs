@@ -859,7 +859,7 @@ public class LiseData : MonoBehaviour
         Xabel.transform.Find("X-4").gameObject.SetActive(true);
         Xabel.transform.Find("X-0").GetComponent<TMPro.TextMeshProUGUI>().text = minX.ToString("F2");
         Xabel.transform.Find("X-1").GetComponent<TMPro.TextMeshProUGUI>().text = ((maxX - minX) / 4.0f + minX).ToString("F2");
-        Xabel.transform.Find("X-2").GetComponent<TMPro.TextMeshProUGUI>().text = ((maxX - minX) / 2.0f * 2.0f / 4.0f + minX).ToString("F2");
+        Xabel.transform.Find("X-2").GetComponent<TMPro.TextMeshProUGUI>().text = ((maxX - minX) / 4.0f * 2.0f + minX).ToString("F2");
         Xabel.transform.Find("X-3").GetComponent<TMPro.TextMeshProUGUI>().text = ((maxX - minX) / 4.0f * 3.0f + minX).ToString("F2");
         Xabel.transform.Find("X-4").GetComponent<TMPro.TextMeshProUGUI>().text = (maxX).ToString("F2");
         Yabel.transform.Find("Y-0").gameObject.SetActive(true);
