@@ -23,10 +23,8 @@ static partial class Scene
         lise.FilePath_Input = TmpInput("FilePath_Input", lise.LoadMenu_obj);
         Button("Browse", lise.LoadMenu_obj, lise.OpenFileDialog);
         Button("Load", lise.LoadMenu_obj, lise.LoadAndParseFile);
-        Button("Close", lise.LoadMenu_obj, lise.Oepn_Close_Loadmenu);
 
-        var legend = Obj("Legend_15", user.Obj_Legend, ui: true);
-        legend.SetActive(false);
+        var legend = Obj("Legend_15", user.Obj_Legend, ui: true, active: false);
         Txt("Version", legend);
         var chose = legend.AddComponent<ChoseLegendShow>();
         chose.Player_Setting = userSet;
@@ -45,13 +43,12 @@ static partial class Scene
         map.GetComponent<ShowColor>().Legend_Lise_obj = legend;
         canvas.GetComponent<Legend>().Legend_15 = legend;
 
-        lise.LiseButton_Obj = Button("Open-Calculation", canvas, lise.Oepn_Close_CalculationPlane);
+        lise.LiseButton_Obj = Button("Calculation", canvas, lise.Oepn_Close_CalculationPlane);
 
         var plane = Obj("CalculationPlane", canvas, ui: true);
         lise.CalculationPlane_obj = plane;
         Button("Calculate", plane, lise.Calculate_AllProduction);
         Button("StorageRing", plane, lise.Oepn_Close_StorageRingPlane);
-        Button("Close", plane, lise.Oepn_Close_CalculationPlane);
         var ring = Obj("StorageRing-Plane", plane, ui: true);
         foreach (var name in new[] { "DurationExp", "Brho", "dP_P", "RingLength", "Gamma-t", "ReTCenter", "MeasError" })
             TmpInput(name, ring);

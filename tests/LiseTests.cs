@@ -36,7 +36,7 @@ public class LiseTests
         int cellsBefore = Run.Program("show NuclideMap").Lines("Square(Clone)").Count();
         var run = Run.Program(OpenLoadMenu + $"pick {file}\nclick Canvas/LoadMenu/Browse\nshow Canvas/LoadMenu/FilePath_Input\n" +
             "click Canvas/LoadMenu/Load\nkey L\nshow Canvas/ModeDisplay\nshow Canvas/Obj_Legend/Legend_15\nshow NuclideMap\n" +
-            $"click Canvas/Open-Calculation\nclick Canvas/CalculationPlane/StorageRing\ntype {Ring}/DurationExp 10\n" +
+            $"click Canvas/Calculation\nclick Canvas/CalculationPlane/StorageRing\ntype {Ring}/DurationExp 10\n" +
             $"type {Ring}/RingLength 128.8\ntype {Ring}/Gamma-t 1.4\nclick Canvas/CalculationPlane/Calculate\n" +
             $"show Canvas/Obj_Legend/Legend_15\nshow NuclideMap\nclick {Ring}/SigmaT-T/Large\nshow {Ring}");
 
@@ -90,12 +90,12 @@ public class LiseTests
         File.WriteAllLines(shortFile, new[] { "LISE++ production file", "line1", "line2", "line3", "24Mg 140 MeV/u; dP/P = 0.5%" });
         var run = Run.Program(OpenLoadMenu + "type Canvas/LoadMenu/FilePath_Input /no/such/production.lpp\n" +
             "click Canvas/LoadMenu/Browse\nshow Canvas/LoadMenu/FilePath_Input\nclick Canvas/LoadMenu/Load\n" +
-            "show Canvas/ModeDisplay\nshow Canvas/Open-Calculation\n" +
-            $"type Canvas/LoadMenu/FilePath_Input {shortFile}\nclick Canvas/LoadMenu/Load\nshow Canvas/ModeDisplay\nshow Canvas/Open-Calculation");
+            "show Canvas/ModeDisplay\nshow Canvas/Calculation\n" +
+            $"type Canvas/LoadMenu/FilePath_Input {shortFile}\nclick Canvas/LoadMenu/Load\nshow Canvas/ModeDisplay\nshow Canvas/Calculation");
 
         Assert.Contains("input \"/no/such/production.lpp\"", run.Line("FilePath_Input"));
         Assert.DoesNotContain(run.Lines("ModeDisplay"), l => l.Contains("Lise++"));
-        Assert.All(run.Lines("Open-Calculation"), l => Assert.EndsWith("inactive", l));
+        Assert.All(run.Lines("Calculation"), l => Assert.EndsWith("inactive", l));
         Assert.Single(run.Err.Split('\n'), l => l.Contains("读取文件失败"));
     }
 }
