@@ -6,8 +6,8 @@ using Xunit;
 
 public class LiseTests
 {
-    // The LISE load entry in the tool menu at the bottom right.
-    const string OpenLoadMenu = "click Canvas/RightBottomButton/Draw-Tool/LoadData\n";
+    // The LISE load entry in the tool menu at the bottom right (DrawTool opens that menu).
+    const string OpenLoadMenu = "click Canvas/RightBottomButton/DrawTool\nclick Canvas/RightBottomButton/Draw-Tool/LoadData\n";
     const string Ring = "Canvas/CalculationPlane/StorageRing-Plane";
 
     // Beam 24Mg; fragments with rates in five decades (22Na in two charge states); 35Ne is not in the table.
