@@ -24,7 +24,7 @@ static partial class Scene
         Button("Browse", lise.LoadMenu_obj, lise.OpenFileDialog);
         Button("Load", lise.LoadMenu_obj, lise.LoadAndParseFile);
 
-        var legend = Obj("Legend_15", user.Obj_Legend, ui: true, active: false);
+        var legend = Obj("Legend_Lise", user.Obj_Legend, ui: true, active: false);
         Txt("Version", legend);
         var chose = legend.AddComponent<ChoseLegendShow>();
         chose.Player_Setting = userSet;

@@ -35,16 +35,16 @@ public class LiseTests
             "14C, 6, 14, 140.0, 0.5, 1.0, 0.9, 6+, 3.0e-6");
         int cellsBefore = Run.Program("show NuclideMap").Lines("Square(Clone)").Count();
         var run = Run.Program(OpenLoadMenu + $"pick {file}\nclick Canvas/LoadMenu/Browse\nshow Canvas/LoadMenu/FilePath_Input\n" +
-            "click Canvas/LoadMenu/Load\nkey L\nshow Canvas/ModeDisplay\nshow Canvas/Obj_Legend/Legend_15\nshow NuclideMap\n" +
+            "click Canvas/LoadMenu/Load\nkey L\nshow Canvas/ModeDisplay\nshow Canvas/Obj_Legend/Legend_Lise\nshow NuclideMap\n" +
             $"click Canvas/Calculation\nclick Canvas/CalculationPlane/StorageRing\ntype {Ring}/DurationExp 10\n" +
             $"type {Ring}/RingLength 128.8\ntype {Ring}/Gamma-t 1.4\nclick Canvas/CalculationPlane/Calculate\n" +
-            $"show Canvas/Obj_Legend/Legend_15\nshow NuclideMap\nclick {Ring}/SigmaT-T/Large\nshow {Ring}");
+            $"show Canvas/Obj_Legend/Legend_Lise\nshow NuclideMap\nclick {Ring}/SigmaT-T/Large\nshow {Ring}");
 
         Assert.Contains($"input \"{file}\"", run.Line("FilePath_Input"));
         Assert.Contains("text \"Lise++ Data\"", run.Line("ModeDisplay"));
         // Legend after the load: one item a decade, -6 .. -1, from blue on; the rest hidden.
         string[] colours = { "rgb(0.02,0.02,1)", "rgb(0.02,0.216,1)", "rgb(0.02,0.412,1)", "rgb(0.02,0.608,1)", "rgb(0.02,0.804,1)", "rgb(0.02,1,0.804)" };
-        var items = run.Out.Split('\n').SkipWhile(l => !l.StartsWith("Legend_15")).ToList();
+        var items = run.Out.Split('\n').SkipWhile(l => !l.StartsWith("Legend_Lise")).ToList();
         for (int k = 1; k <= 6; k++)
         {
             int at = items.FindIndex(l => l.StartsWith($"  {k} "));
@@ -64,7 +64,7 @@ public class LiseTests
         Assert.Contains(colours[1], shown.Last());                 // 35Ne
 
         // 10 hours: counts 9000, 1476, 7.2, 1.8, 0.11 -> legend "0".."3" (decades of counts); 14C below one count is grey.
-        var after = run.Out.Split("\nLegend_15 ")[2].Split('\n');
+        var after = run.Out.Split("\nLegend_Lise ")[2].Split('\n');
         Assert.Contains("text \"3\"", after[after.ToList().FindIndex(l => l.StartsWith("  4 ")) + 1]);
         Assert.Contains("  5 inactive", after);
         Assert.Contains(colours[3], Cell(run, "-209.999,0")[1]);
