@@ -85,7 +85,7 @@ static partial class Scene
         display.DriplineLegend = dripLegend;
 
         // The colour-mode legends under Obj_Legend. Show_or_Hide indexes them by ModeNUmber_Old (0-8, 9 for mode 10,
-        // 10 for 12, 11 for 14-19) and clamps 1000 to the last child, so Legend_15 comes last. Item k is category k;
+        // 10 for 12, 11 for 14-19) and clamps 1000 to the last child, the Lise legend (Scene.Lise.cs). Item k is category k;
         // "Version" takes the unused child 0 where a mode has no category 0.
         string[][] items = {
             new[] { null, "Stable", "Alpha", "Beta-", "Beta+/EC", "p", "n", "SF", "IT", "Unknown" },
@@ -112,9 +112,6 @@ static partial class Scene
         };
         string[] compareItems = { null, "<=-1000keV", "-1000..-500", "-500..-300", "-300..-100", "-100..100", "100..300", "300..500", "500..1000", ">1000keV", "No-value" };
         Color[] compareColors = { Color.white, Color.red, C(255, 120, 0), C(255, 180, 0), Color.yellow, C(150, 255, 0), C(25, 150, 0), C(0, 255, 250), C(0, 80, 255), C(0, 0, 180), Color.white };
-        string[] liseItems = new string[21];
-        Color[] liseColors = new Color[21];
-        for (int i = 1; i <= 20; i++) { liseItems[i] = i.ToString(); liseColors[i] = Color.white; }
 
         GameObject LegendPanel(string name, string[] names, Color[] fill)
         {
@@ -130,8 +127,7 @@ static partial class Scene
             for (int k = 0; k < names.Length; k++)
             {
                 if (names[k] == null) continue;
-                // Mode 1000 reaches child 20-N for category N.
-                var item = Button(names[k], panel, name == "Legend_15" ? hide[20 - k] : hide[k]);
+                var item = Button(names[k], panel, hide[k]);
                 item.GetComponent<Image>().color = fill[k];
                 Txt("Text", item, names[k]).color = Color.white;
             }
@@ -165,8 +161,6 @@ static partial class Scene
         legend.Legend_10_Vertical = LegendPanel("Legend_10_Vertical", compareItems, compareColors);
         legend.Legend_12_Vertical = LegendPanel("Legend_12_Vertical", compareItems, compareColors);
         legend.Legend_14_Vertical = LegendPanel("Legend_14_Vertical", compareItems, compareColors);
-        legend.Legend_15 = LegendPanel("Legend_15", liseItems, liseColors);
-        map.GetComponent<ShowColor>().Legend_Lise_obj = legend.Legend_15;
         Button("Legend", user.LeftButton, legend.Legend_Dispaly);
         Button("Legend", user.LeftButton_Vertical, legend.Legend_Dispaly_Vertical);
 

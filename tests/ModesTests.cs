@@ -84,7 +84,7 @@ public class ModesTests
         var run = Run.Program($"show NuclideMap\nkey L\nshow {Legend0}\nclick {Legend0}/Beta-\nshow {Legend0}/Beta-\nshow NuclideMap\n" +
             $"click {Legend0}/Beta-\nkey P\nshow Canvas/Obj_proton\nshow NuclideMap\nkey P\nshow Canvas/Obj_proton\nshow NuclideMap\n" +
             "key P\nshow Canvas/Obj_proton\nkey N\nshow Canvas/Obj_neutron\nshow NuclideMap\nkey N\nkey N\n" +
-            "key M\nshow Canvas/Obj_MNL\nkey M\nshow Canvas/Obj_MNL\nshow Canvas/MagnicNumber_N\nkey I\nshow NuclideMap\nkey I\nshow NuclideMap\n" +
+            "key M\nshow Canvas/Obj_MNL\nshow Canvas/MagnicNumber_N\nkey M\nshow Canvas/Obj_MNL\nkey I\nshow NuclideMap\nkey I\nshow NuclideMap\n" +
             $"key G\nframes 30\nshow Canvas/obj_show_Number\nclick {Legend0}/Beta-\nshow Canvas/obj_show_Number\nclick {Legend0}/Beta-\nshow Canvas/obj_show_Number");
         var maps = Maps(run);
         Assert.Contains("  Beta- ", run.Out);
@@ -103,8 +103,8 @@ public class ModesTests
         Assert.Contains("text \"M.N.L.OFF\"", run.Out);
         Assert.Contains("text \"M.N.L.ON\"", run.Out);
         Assert.Contains("MagnicNumber_N (960,540) alpha 1", run.Out);
-        Assert.Equal("Isomer1 inactive", Cell(maps[5], 13, 13, "Isomer1").Trim());
-        Assert.DoesNotContain("inactive", Cell(maps[6], 13, 13, "Isomer1"));
+        Assert.DoesNotContain("inactive", Cell(maps[5], 13, 13, "Isomer1"));     // hidden at the start scale (Zoom)
+        Assert.Equal("Isomer1 inactive", Cell(maps[6], 13, 13, "Isomer1").Trim());
         var counts = run.Lines("obj_show_Number").Select(l => int.Parse(Regex.Match(l, @"= (\d+)").Groups[1].Value)).ToArray();
         Assert.Equal(new[] { Cells(maps[0]).Length, Cells(maps[0]).Length - Cells(maps[0]).Count(l => l.Contains("rgb(0,0,1)")), Cells(maps[0]).Length }, counts);
     }
