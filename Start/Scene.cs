@@ -28,6 +28,7 @@ static partial class Scene
         BuildView();
         BuildNotes();
         BuildLise();
+        BuildMobile();
     }
 
     // The settings object (User, Creat_Nuclide_Map), the camera with its "Incamera" trigger, the event system and the UI canvas.

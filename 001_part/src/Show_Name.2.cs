@@ -2949,8 +2949,8 @@ public partial class Show_Name : MonoBehaviour, IPointerClickHandler
                     if (Has_Q_Beta)
                     {
                         // The Z - 1 neighbour's Q_Beta string is copied to a char array, and its
-                        // sign is flipped in place without changing its length.
-                        char[] spritQbeta = Creat_Nuclide_Map.AME_Data[AME_Location2].Q_Beta.ToCharArray();
+                        // sign is flipped in place, with one spare place at the end for an added '-'.
+                        char[] spritQbeta = (Creat_Nuclide_Map.AME_Data[AME_Location2].Q_Beta + " ").ToCharArray();
 
                         // isWideScreen is reused here as "no '-' seen yet".
                         isWideScreen = true;
@@ -2979,7 +2979,7 @@ public partial class Show_Name : MonoBehaviour, IPointerClickHandler
                             spritQbeta[0] = '-';
                         }
 
-                        string String_Beta = new string(spritQbeta);
+                        string String_Beta = new string(spritQbeta).TrimEnd();
 
                         Text_Name.text = "Q(β+)=" + String_Beta;
 
@@ -3071,7 +3071,7 @@ public partial class Show_Name : MonoBehaviour, IPointerClickHandler
                     {
                         // The Z - 2 neighbour's Q_2Beta string goes through the same in-place sign
                         // flip as Q(β+).
-                        char[] spritQ2beta = Creat_Nuclide_Map.AME_Data[AME_Location3].Q_2Beta.ToCharArray();
+                        char[] spritQ2beta = (Creat_Nuclide_Map.AME_Data[AME_Location3].Q_2Beta + " ").ToCharArray();
 
                         isWideScreen = true;
                         for (int k = 0; k < spritQ2beta.Length; k++)
@@ -3096,7 +3096,7 @@ public partial class Show_Name : MonoBehaviour, IPointerClickHandler
                             spritQ2beta[0] = '-';
                         }
 
-                        string StringQ2Beta = new string(spritQ2beta);
+                        string StringQ2Beta = new string(spritQ2beta).TrimEnd();
 
                         Text_Name.text = ("Q(2β+)=" + StringQ2Beta);
                         // Green when the source string held a '-', dark red otherwise.

@@ -297,20 +297,22 @@ namespace UnityEngine
             Frames(1 + Settle);
         }
 
+        // Touches land (Began), move a few frames (Moved, with the move since the last frame) and lift (Ended, no move);
+        // a pinch starts with the fingers 100 px apart, or farther when they close in.
         static void Touches(float spread, float dx, float dy, bool pinch)
         {
             const int steps = 4;
             var c = new Vector2(Screen.width / 2f, Screen.height / 2f);
             Touch[] At(int i, TouchPhase phase)
             {
-                float s = 100 + spread * i / steps;
+                float s = 100 + Math.Max(0, -spread) + spread * i / steps;
                 var d = new Vector2(spread / steps / 2, 0);
                 if (pinch)
                     return new[] {
-                        new Touch { fingerId = 0, position = c - new Vector2(s / 2, 0), deltaPosition = i == 0 ? Vector2.zero : -d, phase = phase },
-                        new Touch { fingerId = 1, position = c + new Vector2(s / 2, 0), deltaPosition = i == 0 ? Vector2.zero : d, phase = phase } };
+                        new Touch { fingerId = 0, position = c - new Vector2(s / 2, 0), deltaPosition = phase != TouchPhase.Moved ? Vector2.zero : -d, phase = phase },
+                        new Touch { fingerId = 1, position = c + new Vector2(s / 2, 0), deltaPosition = phase != TouchPhase.Moved ? Vector2.zero : d, phase = phase } };
                 var step = new Vector2(dx / steps, dy / steps);
-                return new[] { new Touch { position = c + step * i, deltaPosition = i == 0 ? Vector2.zero : step, phase = phase } };
+                return new[] { new Touch { position = c + step * i, deltaPosition = phase != TouchPhase.Moved ? Vector2.zero : step, phase = phase } };
             }
             Input.touchList = At(0, TouchPhase.Began); Input.mousePosition = Input.touchList[0].position; Frame();
             for (int i = 1; i <= steps && !quit; i++) { Input.touchList = At(i, TouchPhase.Moved); Input.mousePosition = Input.touchList[0].position; Frame(); }
