@@ -22,6 +22,8 @@ public class MobileTests
     {
         var run = Run.Program($"""
             frames 3
+            show Canvas/Obj_Help_Note
+            show Canvas/LeftBottomButton/ModeMenu/theory
             click {Cell(14, 6)}
             show Canvas/ShowAllotropic_Vertical
             screen 2340 1080
@@ -38,6 +40,8 @@ public class MobileTests
             show Main Camera
             """, mobile: true);
         Assert.DoesNotContain("error:", run.Out);
+        Assert.Equal("Obj_Help_Note inactive", run.Line("Obj_Help_Note"));
+        Assert.Equal("theory inactive", run.Line("theory"));
         foreach (var t in new[] { "14 C", "z= 6", "n= 8", "5.70(3) ky", "β-=100%", "S(n)=8176.4339(40)", "S(p)=20831.3(10)",
             "Q(α)=-12012.51(8)", "Q(β-)=156.4763(40)", "Q(β+)=-20644(21)", "S(2n)=13122.743(4)", "Q(2β+)=-36930(130)" })
             Assert.Contains($"text \"{t}\"", run.Out);
