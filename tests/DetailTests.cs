@@ -79,6 +79,7 @@ public class DetailTests
 
         run = Run.Program($"""
             frames 3
+            show {Cell(26, 13)}/NuclideInformation(Clone)/UserRecord
             click {Cell(26, 13)}
             show {Panel}/Isomer_Lise/Isomer_Detial/User-Set
             click {Row1}
@@ -86,6 +87,7 @@ public class DetailTests
             click {Row1}
             """, run.DataPath);
         Assert.Contains("text \"700 ky\"", run.Line("HalfLife-user"));
+        Assert.DoesNotContain("inactive", run.Line("UserRecord"));       // the cell's marker of a saved value
         Assert.Equal("26   13   gs   -12001   #   #", UserFile(run).Trim());
 
         run = Run.Program($"""

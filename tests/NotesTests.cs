@@ -64,19 +64,20 @@ public class NotesTests
         Assert.Contains("Quit", run.Err);
     }
 
+    // Escape closes one thing per press: help, then the more-information panel, then the detail panel (13N's), then it
+    // opens the exit dialog; Escape with the dialog open quits.
     [Fact]
-    public void EscapeClosesOneNotePerPressThenOpensTheDialogThenQuits()
+    public void EscapeClosesOnePanelPerPressThenOpensTheDialogThenQuits()
     {
         var run = Run.Program(string.Join("\n",
-            "key H", "key A", "key Escape", "show Obj_Help_Note/Panel", "show Obj_About_Note/Panel",
-            "key Escape", "show Obj_About_Note/Panel", "show Esc_obj/Panel",
-            "key Escape", "show Esc_obj/Panel", "key Escape", "show Esc_obj"));
-        var panels = run.Lines("Panel").ToList();
-        Assert.Equal("Panel inactive", panels[0]);
-        Assert.StartsWith("Panel (", panels[1]);
-        Assert.Equal("Panel inactive", panels[2]);
-        Assert.Equal("Panel inactive", panels[3]);
-        Assert.StartsWith("Panel (", panels[4]);
+            "frames 3", "click " + Run.Cell(13, 7), "click Isomer_Detial", "key H",
+            "key Escape", "show Obj_Help_Note/Panel", "show MoreInformarion",
+            "key Escape", "show MoreInformarion", "show Show_Allotropic_state",
+            "key Escape", "show Show_Allotropic_state", "key Escape", "show Esc_obj/Panel", "key Escape", "show Esc_obj"));
+        Assert.Equal("Panel inactive", run.Line("Panel"));
+        Assert.Equal(new[] { false, true }, run.Lines("MoreInformarion").Select(l => l.EndsWith("inactive")));
+        Assert.Equal(new[] { false, true }, run.Lines("Show_Allotropic_state").Select(l => l.EndsWith("inactive")));
+        Assert.StartsWith("Panel (", run.Lines("Panel").Last());
         Assert.Empty(run.Lines("Esc_obj"));
     }
 

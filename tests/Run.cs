@@ -31,4 +31,17 @@ public sealed class Run
         Out.Split('\n').Where(l => l.TrimStart().StartsWith(name + " ") || l.TrimStart() == name);
 
     public string Line(string name) => Lines(name).FirstOrDefault() ?? throw new Xunit.Sdk.XunitException($"no line for {name} in:\n{Out}");
+
+    // The cell of a ground state (A, Z): cells are made in the order of the ground-state rows (A > 0, level 0) of AME_TXT.
+    public static string Cell(int a, int z)
+    {
+        int k = 0;
+        foreach (var l in File.ReadLines(Path.Combine(AppContext.BaseDirectory, "Data", "AME_TXT.txt")))
+        {
+            if (l.Length < 8 || !int.TryParse(l.Substring(0, 3), out int la) || la <= 0 || l[7] != '0') continue;
+            if (la == a && int.Parse(l.Substring(4, 3)) == z) return $"NuclideMap/Square(Clone)[{k}]";
+            k++;
+        }
+        throw new Exception($"no ground state {a},{z} in Data");
+    }
 }
