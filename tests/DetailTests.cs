@@ -8,19 +8,6 @@ public class DetailTests
     const string Row1 = Panel + "/Isomer_Lise/Isomer_Detial/Input_UserValue";
     const string Input = Panel + "/User-Input/";
 
-    // The cell of (A, Z): cells are made in the order of the ground-state rows of AME_TXT.
-    static string Cell(int a, int z)
-    {
-        int k = 0;
-        foreach (var l in File.ReadLines(Path.Combine(AppContext.BaseDirectory, "Data", "AME_TXT.txt")))
-        {
-            if (l.Length < 8 || !int.TryParse(l.Substring(0, 3), out int la) || la <= 0 || l[7] != '0') continue;
-            if (la == a && int.Parse(l.Substring(4, 3)) == z) return $"NuclideMap/Square(Clone)[{k}]";
-            k++;
-        }
-        throw new Exception($"no cell {a} {z}");
-    }
-
     static string UserFile(Run run) => File.ReadAllText(Path.Combine(run.DataPath, "UserInput_NP.txt")).TrimStart('\uFEFF');
 
     [Fact]
@@ -28,19 +15,19 @@ public class DetailTests
     {
         var run = Run.Program($"""
             frames 3
-            click {Cell(26, 13)}
-            click {Cell(12, 6)}
+            click {Run.Cell(26, 13)}
+            click {Run.Cell(12, 6)}
             show {Panel}
             click {Panel}/Close
             show {Panel}
-            click {Cell(12, 6)} 1
+            click {Run.Cell(12, 6)} 1
             show {Panel}
-            click {Cell(12, 6)}
+            click {Run.Cell(12, 6)}
             show {Panel}/Isomer_Lise/Isomer_Detial
             key Escape
             scroll -0.5
             show Canvas/obj_show_Number
-            click {Cell(26, 13)}
+            click {Run.Cell(26, 13)}
             show {Panel}
             show Canvas/obj_show_Number
             """);
@@ -65,7 +52,7 @@ public class DetailTests
     {
         var run = Run.Program($"""
             frames 3
-            click {Cell(26, 13)}
+            click {Run.Cell(26, 13)}
             click {Row1}
             type {Input}ME_Input -12000.5(3)
             type {Input}HL_Input 700 ky
@@ -79,8 +66,8 @@ public class DetailTests
 
         run = Run.Program($"""
             frames 3
-            show {Cell(26, 13)}/NuclideInformation(Clone)/UserRecord
-            click {Cell(26, 13)}
+            show {Run.Cell(26, 13)}/NuclideInformation(Clone)/UserRecord
+            click {Run.Cell(26, 13)}
             show {Panel}/Isomer_Lise/Isomer_Detial/User-Set
             click {Row1}
             type {Input}ME_Input -12001
@@ -92,7 +79,7 @@ public class DetailTests
 
         run = Run.Program($"""
             frames 3
-            click {Cell(26, 13)}
+            click {Run.Cell(26, 13)}
             click {Row1}
             click {Row1}
             show {Panel}/Isomer_Lise/Isomer_Detial/User-Set
@@ -110,7 +97,7 @@ public class DetailTests
             { "# mine", "26   13   m   -11980   6 s   isomer", "26   13   gs   -12000   #   old", "27   13   gs   #   #   other" });
         var run = Run.Program($"""
             frames 3
-            click {Cell(26, 13)}
+            click {Run.Cell(26, 13)}
             show {Panel}/Isomer_Lise
             click {Row1}
             type {Input}ME_Input -12002
@@ -121,7 +108,7 @@ public class DetailTests
 
         run = Run.Program($"""
             frames 3
-            click {Cell(26, 13)}
+            click {Run.Cell(26, 13)}
             click {Row1}
             click {Row1}
             """, dir);

@@ -9,12 +9,7 @@ public class DrawTests
 
     static string[] Data(string name) => File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "Data", name + ".txt"));
 
-    // A click on the cell of (A, Z): the cells are the ground states of the AME table, in its order.
-    static string Click(int a, int z)
-    {
-        var ground = Data("AME_TXT").Where(l => l.Trim().Length > 0 && l[7] == '0' && int.TryParse(l.Substring(0, 3), out var n) && n > 0).ToList();
-        return $"click NuclideMap/Square(Clone)[{ground.FindIndex(l => int.Parse(l.Substring(0, 3)) == a && int.Parse(l.Substring(4, 3)) == z)}]";
-    }
+    static string Click(int a, int z) => "click " + Run.Cell(a, z);
 
     // A value in MeV from a separation-energy table: A in cols 1-3 (blank: the row above's), Z in cols 8-10.
     static double Table(string name, int a, int z, int col, int len)

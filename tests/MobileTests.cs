@@ -4,19 +4,6 @@ using Xunit;
 
 public class MobileTests
 {
-    // The cell of (A, Z): cells are made in the order of the ground-state rows of AME_TXT.
-    static string Cell(int a, int z)
-    {
-        int k = 0;
-        foreach (var l in File.ReadLines(Path.Combine(AppContext.BaseDirectory, "Data", "AME_TXT.txt")))
-        {
-            if (l.Length < 8 || !int.TryParse(l.Substring(0, 3), out int la) || la <= 0 || l[7] != '0') continue;
-            if (la == a && int.Parse(l.Substring(4, 3)) == z) return $"NuclideMap/Square(Clone)[{k}]";
-            k++;
-        }
-        throw new Exception($"no cell {a} {z}");
-    }
-
     [Fact]
     public void Job15_PortraitPanelPinchSwipeTurnAndPortraitMenu()
     {
@@ -24,7 +11,7 @@ public class MobileTests
             frames 3
             show Canvas/Obj_Help_Note
             show Canvas/LeftBottomButton/ModeMenu/theory
-            click {Cell(14, 6)}
+            click {Run.Cell(14, 6)}
             show Canvas/ShowAllotropic_Vertical
             screen 2340 1080
             show Canvas/ShowAllotropic_Vertical
@@ -35,7 +22,7 @@ public class MobileTests
             click Canvas/LeftBottomButton_Vertical/ModeMenu_Vertical/Half-life
             show Canvas/ModeDisplay_Vertical
             pinch 200
-            show {Cell(14, 6)}
+            show {Run.Cell(14, 6)}
             swipe -100 0
             show Main Camera
             """, mobile: true);
@@ -62,13 +49,13 @@ public class MobileTests
     {
         var run = Run.Program($"""
             frames 3
-            click {Cell(13, 7)}
+            click {Run.Cell(13, 7)}
             click Canvas/ShowAllotropic_Vertical/Isomer_Lise/Isomer_Detial_0_Vertical
             show MoreInformarion_Vertical/Name
             screen 2340 1080
             show MoreInformarion_Vertical
             show Canvas/ShowAllotropic_Vertical
-            click {Cell(14, 6)}
+            click {Run.Cell(14, 6)}
             show Canvas/Show_Allotropic_state/Detial_Name
             show Canvas/ShowAllotropic_Vertical
             key Alpha2
@@ -86,7 +73,7 @@ public class MobileTests
     [Fact]
     public void PortraitQBetaPlusDropsTheNeighboursMinusSign()
     {
-        var run = Run.Program($"frames 3\nclick {Cell(14, 8)}\nshow Canvas/ShowAllotropic_Vertical", mobile: true);
+        var run = Run.Program($"frames 3\nclick {Run.Cell(14, 8)}\nshow Canvas/ShowAllotropic_Vertical", mobile: true);
         Assert.Contains("text \"Q(β+)=5144.36(11)\"", run.Line("SPE_B_Vertical"));
         Assert.Contains("text \"Q(2β+)=4987.89(11)\"", run.Line("SPE_2B_Vertical"));
     }
@@ -96,7 +83,7 @@ public class MobileTests
     [Fact]
     public void PortraitViewLabelsOnlyTheCellsInIt()
     {
-        var run = Run.Program($"frames 3\nshow {Cell(22, 6)}\nshow {Cell(14, 6)}", mobile: true);
+        var run = Run.Program($"frames 3\nshow {Run.Cell(22, 6)}\nshow {Run.Cell(14, 6)}", mobile: true);
         Assert.Single(run.Lines("NuclideInformation(Clone)"));
         Assert.Contains("(-211.999,-4)", run.Line("NuclideInformation(Clone)"));
     }

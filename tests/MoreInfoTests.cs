@@ -7,18 +7,8 @@ public class MoreInfoTests
 {
     const string Nsr = "https://www.nndc.bnl.gov/nsr/?search-type=keynumber&key=";
 
-    // The cell of a ground state: cells are made in the order of the ground states (A > 0) in Data/AME_TXT.txt.
-    static string Open(int a, int z, string row = "Isomer_Detial")
-    {
-        int k = 0;
-        foreach (var l in File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "Data", "AME_TXT.txt")))
-        {
-            if (l.Length < 8 || !int.TryParse(l.Substring(0, 3), out int la) || la <= 0 || l[7] != '0') continue;
-            if (la == a && int.Parse(l.Substring(4, 3)) == z) return $"frames 3\nclick Square(Clone)[{k}]\nclick {row}\n";
-            k++;
-        }
-        throw new Exception($"no ground state {a},{z} in Data");
-    }
+    // Opens the detail panel of a ground state, then the more-information panel of one of its rows.
+    static string Open(int a, int z, string row = "Isomer_Detial") => $"frames 3\nclick {Run.Cell(a, z)}\nclick {row}\n";
 
     [Fact]
     public void Job5_SecondaryMassShowsReactionConnectedIonReferencesAndEnergies()
