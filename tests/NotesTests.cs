@@ -19,8 +19,8 @@ public class NotesTests
         // Zoomed out, the count of coloured nuclides shows; its text follows BlackGround as the grid lines do.
         var run = Run.Program(string.Join("\n",
             "scroll -1", "scroll -1", "scroll -1", "key B",
-            "point Color_palette/SV_Area 0.9 0.1", "show BackGround", "show obj_show_Number",
-            "point Color_palette/SV_Area 0.2 0.95", "show BackGround", "show obj_show_Number",
+            "point Color_palette/SV_Area 0.9 0.1", "show BackGround", "show obj_show_Number", "show NuclideMap/Z line 10",
+            "point Color_palette/SV_Area 0.2 0.95", "show BackGround", "show obj_show_Number", "show NuclideMap/Z line 10",
             "point Color_palette/Hue_Bar 0.5 0.5", "show BackGround",
             "click Color_palette/DefaultColor", "show BackGround", "show obj_show_Number", "key B", "show Color_palette"));
         Assert.Equal(new[]
@@ -31,6 +31,9 @@ public class NotesTests
             "BackGround (0,0) camera background rgb(0.424,0.424,0.424) size 5",
         }, run.Lines("BackGround"));
         Assert.Equal(new[] { "rgb(1,1,1)", "rgb(0,0,0)", "rgb(1,1,1)" }, run.Lines("obj_show_Number").Select(l => l.Split(' ').Last()));
+        // The grid lines and their numbers: light grey on a dark background, dark grey on a light one.
+        Assert.Equal(new[] { "rgb(0.8,0.8,0.8)", "rgb(0.3,0.3,0.3)" }, run.Lines("Z line 10").Select(l => l.Split(' ')[5]));
+        Assert.Equal(new[] { "rgb(0.8,0.8,0.8)", "rgb(0.3,0.3,0.3)" }, run.Lines("Name(Clone)").Select(l => l.Split(' ').Last()));
         Assert.Equal("Color_palette inactive", run.Line("Color_palette"));
     }
 
