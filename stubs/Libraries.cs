@@ -8,7 +8,6 @@ namespace Unity.Mathematics
     public static class math
     {
         public static double sqrt(double x) => Math.Sqrt(x);
-        public static float sqrt(float x) => (float)Math.Sqrt(x);
     }
 }
 

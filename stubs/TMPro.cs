@@ -8,22 +8,18 @@ using UnityEngine.UI;
 namespace TMPro
 {
     public enum TextAlignmentOptions { TopLeft, Top, TopRight, Left, Center, Right, BottomLeft, Bottom, BottomRight, Midline, MidlineLeft, MidlineRight }
-    public enum FontStyles { Normal = 0, Bold = 1, Italic = 2 }
 
     public class TMP_Text : MaskableGraphic
     {
         [SerializeField] string m_text = "";
         public virtual string text { get => m_text; set => m_text = value ?? ""; }
         public float fontSize = 36;
-        public FontStyles fontStyle;
         public TextAlignmentOptions alignment;
         public bool enableWordWrapping = true;
-        public bool enableAutoSizing;
         internal override string Show() => $"text \"{Player.Esc(text)}\" {Player.Rgb(color)}";
     }
 
     public class TextMeshProUGUI : TMP_Text { }
-    public class TextMeshPro : TMP_Text { }
 
     public class TMP_InputField : Selectable
     {
@@ -31,19 +27,16 @@ namespace TMPro
         public class SubmitEvent : UnityEvent<string> { }
         public OnChangeEvent onValueChanged = new();
         public SubmitEvent onEndEdit = new();
-        public SubmitEvent onSubmit = new();
         [SerializeField] string m_Text = "";
         public bool isFocused { get; private set; }
         public string text { get => m_Text; set { m_Text = value ?? ""; onValueChanged.Invoke(m_Text); } }
         public void ActivateInputField() => isFocused = true;
-        public void DeactivateInputField() => isFocused = false;
-        public void Select() => isFocused = true;
         internal override string Show() => $"input \"{Player.Esc(text)}\"";
     }
 
     public class TMP_Dropdown : Selectable
     {
-        public class OptionData { public string text; public OptionData() { } public OptionData(string text) { this.text = text; } }
+        public class OptionData { public string text; public OptionData(string text) { this.text = text; } }
         public class DropdownEvent : UnityEvent<int> { }
         public List<OptionData> options = new();
         public DropdownEvent onValueChanged = new();

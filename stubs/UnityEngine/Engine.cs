@@ -12,7 +12,6 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) => Console.Error.WriteLine(message);
-        public static void LogWarning(object message) => Console.Error.WriteLine("warning: " + message);
         public static void LogError(object message) => Console.Error.WriteLine("error: " + message);
         public static void LogException(Exception e) =>
             Console.Error.WriteLine($"exception: {e.GetType().Name}: {e.Message} {e.StackTrace?.Split('\n').FirstOrDefault(l => !l.Contains(" System."))?.Trim()}");
@@ -21,9 +20,6 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime => 1f / 30f;
-        public static float time => Player.frame / 30f;
-        public static float unscaledDeltaTime => deltaTime;
-        public static int frameCount => Player.frame;
     }
 
     public static class Application
@@ -39,9 +35,7 @@ namespace UnityEngine
                 return path;
             }
         }
-        public static string dataPath => AppContext.BaseDirectory;
         public static int targetFrameRate { get; set; } = -1;
-        public static bool isMobilePlatform => false;
         public static void OpenURL(string url) => Console.WriteLine("open URL: " + url);
         public static void Quit() => Player.quit = true;
     }
@@ -77,10 +71,8 @@ namespace UnityEngine
         internal static Touch[] touchList = new Touch[0];
         public static Vector3 mousePosition { get; internal set; }
         public static bool multiTouchEnabled { get; set; }
-        public static bool anyKeyDown => down.Count > 0 || mouseDown.Any(b => b);
         public static bool GetKeyDown(KeyCode k) => down.Contains(k);
         public static bool GetKey(KeyCode k) => held.Contains(k) || down.Contains(k);
-        public static bool GetKeyUp(KeyCode k) => up.Contains(k);
         public static bool GetMouseButtonDown(int b) => mouseDown[b];
         public static bool GetMouseButton(int b) => mouseHeld[b] || mouseDown[b];
         public static bool GetMouseButtonUp(int b) => mouseUp[b];
@@ -98,7 +90,6 @@ namespace UnityEngine
     public class Camera : Behaviour
     {
         public Color backgroundColor = new Color(0.19f, 0.3f, 0.47f);
-        public bool orthographic = true;
         public float orthographicSize = 5;
         public static Camera main => GameObject.FindGameObjectsWithTag("MainCamera").Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c != null && c.enabled);
         float aspect => (float)Screen.width / Screen.height;
@@ -114,14 +105,12 @@ namespace UnityEngine
         }
         public Vector3 WorldToScreenPoint(Vector3 p) { var v = WorldToViewportPoint(p); return new Vector3(v.x * Screen.width, v.y * Screen.height, v.z); }
         public Vector3 ScreenToWorldPoint(Vector3 s) => ViewportToWorldPoint(new Vector3(s.x / Screen.width, s.y / Screen.height, s.z));
-        public Vector3 ScreenToViewportPoint(Vector3 s) => new Vector3(s.x / Screen.width, s.y / Screen.height, s.z);
         internal override string Show() => $"camera background {Player.Rgb(backgroundColor)} size {orthographicSize:0.###}";
     }
 
     // Colliders are axis-aligned trigger boxes; the player sends OnTriggerEnter/Stay/Exit between overlapping boxes.
     public class Collider : Component
     {
-        public bool isTrigger = true;
         public bool enabled = true;
         public Vector3 center;
         public Vector3 size = new Vector3(1, 1, 1);
@@ -133,32 +122,27 @@ namespace UnityEngine
         }
     }
     public class BoxCollider : Collider { }
-    public class BoxCollider2D : Collider { }
-    public class Rigidbody : Component { public bool isKinematic; public bool useGravity; }
+    public class Rigidbody : Component { }
 
     public class Material : Object
     {
         public Color color = Color.white;
         public Material() { }
-        public Material(Material source) { color = source.color; name = source.name; }
     }
 
     public class Renderer : Component
     {
         public bool enabled = true;
         public Material material = new Material();
-        public Material sharedMaterial { get => material; set => material = value; }
         public Rendering.ShadowCastingMode shadowCastingMode;
         public bool receiveShadows = true;
         public bool allowOcclusionWhenDynamic = true;
-        public int sortingOrder;
         internal override string Show() => enabled ? null : "renderer off";
     }
 
     public class SpriteRenderer : Renderer
     {
         public Color color = Color.white;
-        public Sprite sprite;
         internal override string Show() => enabled ? "colour " + Player.Rgb(color) : "hidden";
     }
 
@@ -169,8 +153,7 @@ namespace UnityEngine
     public class LineRenderer : Renderer
     {
         public bool useWorldSpace = true;
-        public float startWidth = 1, endWidth = 1, widthMultiplier = 1;
-        public Color startColor = Color.white, endColor = Color.white;
+        public float startWidth = 1, endWidth = 1;
         public LineAlignment alignment;
         public Vector3[] points = { Vector3.zero, Vector3.zero };
         public int positionCount
@@ -179,8 +162,6 @@ namespace UnityEngine
             set { var p = new Vector3[value]; Array.Copy(points, p, Math.Min(value, points.Length)); points = p; }
         }
         public void SetPosition(int i, Vector3 p) => points[i] = p;
-        public Vector3 GetPosition(int i) => points[i];
-        public void SetPositions(Vector3[] p) { positionCount = p.Length; Array.Copy(p, points, p.Length); }
         internal override string Show() =>
             $"line {Player.Rgb(material?.color ?? Color.white)} width {startWidth:0.###} [" +
             string.Join(" ", points.Select(p => $"({p.x:0.###},{p.y:0.###})")) + "]" + (enabled ? "" : " renderer off");
@@ -191,12 +172,8 @@ namespace UnityEngine
         public string text = "";
         public Color color = Color.white;
         public int fontSize;
-        public float characterSize = 1;
-        public TextAnchor anchor;
         internal override string Show() => $"text \"{Player.Esc(text)}\" {Player.Rgb(color)}";
     }
-
-    public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
 
     public class TextAsset : Object
     {
@@ -221,9 +198,6 @@ namespace UnityEngine
         public Texture2D(int width, int height) : this(width, height, TextureFormat.RGBA32, false) { }
         public Texture2D(int width, int height, TextureFormat format, bool mipChain) { this.width = width; this.height = height; pixels = new Color[width * height]; }
         public void SetPixels(Color[] colors) => pixels = (Color[])colors.Clone();
-        public void SetPixel(int x, int y, Color c) => pixels[y * width + x] = c;
-        public Color GetPixel(int x, int y) => pixels[y * width + x];
-        public Color[] GetPixels() => (Color[])pixels.Clone();
         public void Apply() { }
         // Reads the size of a PNG file's header; the pixels are not decoded (nothing is rendered).
         public bool LoadImage(byte[] data)
@@ -253,7 +227,6 @@ namespace UnityEngine
     public class CanvasGroup : Component
     {
         public float alpha = 1;
-        public bool interactable = true, blocksRaycasts = true;
         internal override string Show() => $"alpha {alpha:0.###}";
     }
 
@@ -267,15 +240,12 @@ namespace UnityEngine
             localPoint = rect.InverseTransformPoint(screenPoint);
             return true;
         }
-        public static bool RectangleContainsScreenPoint(RectTransform rect, Vector2 screenPoint) =>
-            rect.rect.Contains(rect.InverseTransformPoint(screenPoint));
     }
 
     public static class JsonUtility
     {
         static readonly JsonSerializerOptions options = new() { IncludeFields = true };
         public static string ToJson(object obj) => JsonSerializer.Serialize(obj, obj.GetType(), options);
-        public static T FromJson<T>(string json) => JsonSerializer.Deserialize<T>(json, options);
     }
 
     public static class GUI
@@ -286,34 +256,24 @@ namespace UnityEngine
     public class GraphicsBuffer { }
 
     public class YieldInstruction { }
-    public class CustomYieldInstruction : YieldInstruction { }
-    public sealed class WaitForSeconds : YieldInstruction
-    {
-        internal readonly float seconds;
-        public WaitForSeconds(float seconds) { this.seconds = seconds; }
-    }
-    public sealed class WaitForEndOfFrame : YieldInstruction { }
 
     public sealed class Coroutine : YieldInstruction
     {
         internal readonly MonoBehaviour owner;
         readonly Stack<IEnumerator> stack = new();
-        float wait;
         internal bool done;
         internal Coroutine(MonoBehaviour owner, IEnumerator routine) { this.owner = owner; stack.Push(routine); }
-        // Runs the routine to its next yield; waits count down in frames of Time.deltaTime.
+        // Runs the routine to its next yield.
         internal void Step()
         {
             if (done) return;
             if (owner == null || !owner.gameObject.activeInHierarchy) { done = true; return; }
-            if (wait > 0) { wait -= Time.deltaTime; if (wait > 1e-4f) return; }
             while (stack.Count > 0)
             {
                 var top = stack.Peek();
                 if (!top.MoveNext()) { stack.Pop(); continue; }
                 switch (top.Current)
                 {
-                    case WaitForSeconds w: wait = w.seconds; return;
                     case IEnumerator inner: stack.Push(inner); continue;
                     case Coroutine other: if (!other.done) { stack.Push(WaitFor(other)); } continue;
                     default: return;
@@ -330,14 +290,12 @@ namespace UnityEngine
         public string url { get; }
         public string error { get; }
         public byte[] bytes { get; }
-        public bool isDone => true;
         public WWW(string url)
         {
             this.url = url;
             var path = url.StartsWith("file://") ? new Uri(url).LocalPath : url;
             try { bytes = File.ReadAllBytes(path); } catch (Exception e) { error = e.Message; bytes = new byte[0]; }
         }
-        public string text => System.Text.Encoding.UTF8.GetString(bytes);
         public Texture2D texture { get { var t = new Texture2D(8, 8); t.LoadImage(bytes); return t; } }
         public object Current => null;
         public bool MoveNext() => false;
@@ -345,10 +303,7 @@ namespace UnityEngine
     }
 
     [AttributeUsage(AttributeTargets.Field)] public class SerializeField : Attribute { }
-    [AttributeUsage(AttributeTargets.Field)] public class HideInInspector : Attribute { }
     [AttributeUsage(AttributeTargets.Field)] public class HeaderAttribute : Attribute { public HeaderAttribute(string header) { } }
-    [AttributeUsage(AttributeTargets.Field)] public class TooltipAttribute : Attribute { public TooltipAttribute(string tooltip) { } }
-    [AttributeUsage(AttributeTargets.Field)] public class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
     public class RequireComponent : Attribute { public readonly Type type; public RequireComponent(Type type) { this.type = type; } }
 }

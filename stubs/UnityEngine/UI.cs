@@ -14,17 +14,12 @@ namespace UnityEngine.Events
     {
         readonly List<UnityAction> listeners = new();
         public void AddListener(UnityAction call) => listeners.Add(call);
-        public void RemoveListener(UnityAction call) => listeners.Remove(call);
-        public void RemoveAllListeners() => listeners.Clear();
         public void Invoke() { foreach (var l in listeners.ToList()) l(); }
     }
 
     public class UnityEvent<T0>
     {
         readonly List<UnityAction<T0>> listeners = new();
-        public void AddListener(UnityAction<T0> call) => listeners.Add(call);
-        public void RemoveListener(UnityAction<T0> call) => listeners.Remove(call);
-        public void RemoveAllListeners() => listeners.Clear();
         public void Invoke(T0 arg) { foreach (var l in listeners.ToList()) l(arg); }
     }
 }
@@ -37,10 +32,9 @@ namespace UnityEngine.EventSystems
     {
         public enum InputButton { Left, Right, Middle }
         public InputButton button;
-        public Vector2 position, delta, pressPosition;
-        public Camera pressEventCamera, enterEventCamera;
+        public Vector2 position, pressPosition;
+        public Camera pressEventCamera;
         public GameObject pointerPress, pointerEnter;
-        public int clickCount = 1;
     }
 
     public interface IEventSystemHandler { }
@@ -50,8 +44,6 @@ namespace UnityEngine.EventSystems
     public interface IPointerEnterHandler : IEventSystemHandler { void OnPointerEnter(PointerEventData eventData); }
     public interface IPointerExitHandler : IEventSystemHandler { void OnPointerExit(PointerEventData eventData); }
     public interface IDragHandler : IEventSystemHandler { void OnDrag(PointerEventData eventData); }
-    public interface IBeginDragHandler : IEventSystemHandler { void OnBeginDrag(PointerEventData eventData); }
-    public interface IEndDragHandler : IEventSystemHandler { void OnEndDrag(PointerEventData eventData); }
 
     public class EventSystem : Behaviour
     {
@@ -63,7 +55,6 @@ namespace UnityEngine.EventSystems
         }
         public GameObject currentSelectedGameObject { get; private set; }
         public void SetSelectedGameObject(GameObject selected) => currentSelectedGameObject = selected;
-        public bool IsPointerOverGameObject() => false;
     }
 }
 
@@ -87,13 +78,11 @@ namespace UnityEngine.UI
     {
         [SerializeField] protected Color m_Color = Color.white;
         public bool raycastTarget = true;
-        public Material material;
         internal bool dirty = true;
         internal VertexHelper mesh;
         public virtual Color color { get => m_Color; set { m_Color = value; SetVerticesDirty(); } }
         public RectTransform rectTransform => transform as RectTransform;
         public virtual void SetVerticesDirty() => dirty = true;
-        public virtual void SetAllDirty() => dirty = true;
         protected virtual void OnPopulateMesh(VertexHelper vh)
         {
             vh.Clear();
@@ -120,9 +109,6 @@ namespace UnityEngine.UI
     public class Image : MaskableGraphic
     {
         public Sprite sprite;
-        public float fillAmount = 1;
-        public enum Type { Simple, Sliced, Tiled, Filled }
-        public Type type;
     }
 
     public class RawImage : MaskableGraphic
@@ -134,7 +120,6 @@ namespace UnityEngine.UI
     public class Text : MaskableGraphic
     {
         public string text = "";
-        public int fontSize = 14;
         internal override string Show() => $"text \"{Player.Esc(text)}\" {Player.Rgb(color)}";
     }
 
@@ -170,31 +155,15 @@ namespace UnityEngine.UI
         public string text { get => m_Text; set { m_Text = value ?? ""; if (textComponent != null) textComponent.text = m_Text; onValueChanged.Invoke(m_Text); } }
         public void ActivateInputField() => isFocused = true;
         public void DeactivateInputField() => isFocused = false;
-        public void Select() => isFocused = true;
         internal override string Show() => $"input \"{Player.Esc(text)}\"";
     }
 
     public class Dropdown : Selectable
     {
-        public class OptionData { public string text; public OptionData() { } public OptionData(string text) { this.text = text; } }
         public class DropdownEvent : UnityEvent<int> { }
-        public List<OptionData> options = new();
         public DropdownEvent onValueChanged = new();
         [SerializeField] int m_Value;
         public int value { get => m_Value; set { if (m_Value == value) return; m_Value = value; onValueChanged.Invoke(value); } }
         internal override string Show() => "value " + value;
-    }
-
-    public class Slider : Selectable
-    {
-        public float value, minValue, maxValue = 1;
-    }
-
-    public class ScrollRect : UIBehaviour { }
-    public class CanvasScaler : UIBehaviour
-    {
-        public Vector2 referenceResolution = new Vector2(800, 600);
-        public float matchWidthOrHeight;
-        public float scaleFactor = 1;
     }
 }
