@@ -57,7 +57,8 @@ static partial class Scene
         user.Obj_Canvas = user.Canvas_obj = canvas;
     }
 
-    // The map parent, the cell template and its isomer squares, the label template, and the data tables.
+    // The map parent, the cell template and its isomer squares (saved inactive: the map's isomer pass shows them on the
+    // cells it builds, and a later clone has none), the label template, and the data tables.
     static void BuildMap()
     {
         map = Obj("NuclideMap");
@@ -79,7 +80,7 @@ static partial class Scene
         showName.NucileMap = map;
         for (int i = 1; i <= 2; i++)
         {
-            var square = Obj("Isomer" + i, cell);
+            var square = Obj("Isomer" + i, cell, active: false);
             square.transform.localScale = new Vector3(0.3f, 0.3f, 1);
             square.transform.localPosition = new Vector3(0.35f, 0.35f - 0.35f * (i - 1), -0.1f);
             square.AddComponent<SpriteRenderer>();

@@ -10,7 +10,7 @@ public class LiseTests
     const string OpenLoadMenu = "click Canvas/RightBottomButton/DrawTool\nclick Canvas/RightBottomButton/Draw-Tool/LoadData\n";
     const string Ring = "Canvas/CalculationPlane/StorageRing-Plane";
 
-    // Beam 24Mg; fragments with rates in five decades (22Na in two charge states); 35Ne is not in the table.
+    // Beam 24Mg; fragments with rates in five decades (22Na in two charge states); 45Al is not in the table.
     static string ProductionFile(params string[] fragments)
     {
         var path = Path.Combine(Directory.CreateTempSubdirectory("lise").FullName, "production.lpp");
@@ -31,14 +31,14 @@ public class LiseTests
             "22Na, 11, 22, 140.0, 0.5, 1.0, 0.9, 11+, 4.0e-2",
             "22Na, 11, 22, 140.0, 0.5, 1.0, 0.9, 10+, 1.0e-3",
             "18O, 8, 18, 140.0, 0.5, 1.0, 0.9, 8+, 2.0e-4",
-            "35Ne, 10, 35, 140.0, 0.5, 1.0, 0.9, 10+, 5.0e-5",
+            "45Al, 13, 45, 140.0, 0.5, 1.0, 0.9, 13+, 5.0e-5",
             "14C, 6, 14, 140.0, 0.5, 1.0, 0.9, 6+, 3.0e-6");
         int cellsBefore = Run.Program("show NuclideMap").Lines("Square(Clone)").Count();
         var run = Run.Program(OpenLoadMenu + $"pick {file}\nclick Canvas/LoadMenu/Browse\nshow Canvas/LoadMenu/FilePath_Input\n" +
             "click Canvas/LoadMenu/Load\nkey L\nshow Canvas/ModeDisplay\nshow Canvas/Obj_Legend/Legend_Lise\nshow NuclideMap\n" +
             $"click Canvas/Calculation\nclick Canvas/CalculationPlane/StorageRing\ntype {Ring}/DurationExp 10\n" +
             $"type {Ring}/RingLength 128.8\ntype {Ring}/Gamma-t 1.4\nclick Canvas/CalculationPlane/Calculate\n" +
-            $"show Canvas/Obj_Legend/Legend_Lise\nshow NuclideMap\nclick {Ring}/SigmaT-T/Large\nshow {Ring}");
+            $"show Canvas/Obj_Legend/Legend_Lise\nshow NuclideMap\nclick {Ring}/SigmaT-T/Large\nshow {Ring}\nkey Alpha1\nframes 3");
 
         Assert.Contains($"input \"{file}\"", run.Line("FilePath_Input"));
         Assert.Contains("text \"Lise++ Data\"", run.Line("ModeDisplay"));
@@ -52,7 +52,7 @@ public class LiseTests
             Assert.Contains($"text \"{k - 7}\"", items[at + 1]);
         }
         Assert.Contains("  7 inactive", items);
-        // The map: each fragment in its decade's colour, the beam black, the rest grey; 35Ne got a cell of its own.
+        // The map: each fragment in its decade's colour, the beam black, the rest grey; 45Al got a cell of its own.
         Assert.Contains(colours[5], Cell(run, "-209.999,0")[0]);   // 20Ne
         Assert.Contains(colours[4], Cell(run, "-208.999,1")[0]);   // 22Na, both charge states
         Assert.Contains(colours[2], Cell(run, "-209.999,-2")[0]);  // 18O
@@ -61,7 +61,11 @@ public class LiseTests
         Assert.Contains("rgb(0.5,0.5,0.5)", Cell(run, "-213.999,-4")[0]); // 12C, not produced
         var shown = run.Out.Split("\nNuclideMap ")[1].Split('\n').Where(l => l.TrimStart().StartsWith("Square(Clone) ")).ToList();
         Assert.Equal(cellsBefore + 1, shown.Count);
-        Assert.Contains(colours[1], shown.Last());                 // 35Ne
+        Assert.Contains(colours[1], shown.Last());                 // 45Al
+        // Its cell, cloned from the template, has no isomer square shown.
+        Assert.Equal(new[] { "Isomer1 inactive", "Isomer2 inactive" },
+            run.Out.Split('\n').SkipWhile(l => !l.Contains("Square(Clone) (-187.999,3)")).Skip(1).Take(2).Select(l => l.Trim()));
+        Assert.DoesNotContain("exception", run.Err);               // also after mode 0 (key Alpha1)
 
         // 10 hours: counts 9000, 1476, 7.2, 1.8, 0.11 -> legend "0".."3" (decades of counts); 14C below one count is grey.
         var after = run.Out.Split("\nLegend_Lise ")[2].Split('\n');
