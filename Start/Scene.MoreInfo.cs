@@ -54,7 +54,7 @@ static partial class Scene
         {
             var m = g.AddComponent<MouseChange>();
             m.User = userSet;
-            m.handCursor = new Texture2D(32, 32);
+            m.handCursor = new Texture2D(32, 32) { name = "hand" };
             return m;
         }
         foreach (var name in new[] { "Name", "Z_show", "N_show", "Isomer", "Years", "DecayMode", "PrimaryOrSecondary", "AME_Lab", "Data_Source_1", "ConnectedIon" })

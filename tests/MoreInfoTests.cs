@@ -70,6 +70,17 @@ public class MoreInfoTests
         Assert.Contains("SecondaryReferences inactive", run.Out);
     }
 
+    // Job 14: the hand cursor while the pointer is over a reference, the default once it leaves; none on mobile.
+    [Fact]
+    public void Job14_ReferenceShowsTheHandCursorWhileThePointerIsOverIt()
+    {
+        const string hover = "hover {0}/SecondaryReferenceList/SecondaryReferences\nhover {0}/SecondaryReferenceList/SecondaryReferences\nhover {0}/Name";
+        var run = Run.Program(Open(13, 7) + string.Format(hover, "MoreInformarion"));
+        Assert.Equal(new[] { "cursor: hand", "cursor: default" }, run.Lines("cursor:"));
+        var mobile = Run.Program(Open(13, 7, "Isomer_Detial_0_Vertical") + string.Format(hover, "MoreInformarion_Vertical"), mobile: true);
+        Assert.DoesNotContain("cursor:", mobile.Out);
+    }
+
     // The portrait panel and its own dialog serve the portrait rows.
     [Fact]
     public void PortraitRowOpensThePortraitPanelAndDialog()

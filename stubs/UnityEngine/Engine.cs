@@ -220,8 +220,8 @@ namespace UnityEngine
     public enum CursorMode { Auto, ForceSoftware }
     public static class Cursor
     {
-        public static Texture2D current { get; private set; }
-        public static void SetCursor(Texture2D texture, Vector2 hotspot, CursorMode mode) => current = texture;
+        // Prints the cursor it shows: the screen is the host's.
+        public static void SetCursor(Texture2D texture, Vector2 hotspot, CursorMode mode) => Console.WriteLine("cursor: " + (texture == null ? "default" : texture.name));
     }
 
     public class CanvasGroup : Component

@@ -19,6 +19,7 @@ namespace UnityEngine
         internal static readonly List<Object> destroyQueue = new();
         internal static readonly List<Coroutine> coroutines = new();
         static bool loading;
+        static GameObject over;
         static readonly HashSet<(Collider, Collider)> touching = new();
         static readonly Dictionary<(Type, string), MethodInfo> methods = new();
 
@@ -188,6 +189,7 @@ namespace UnityEngine
                 case "click":
                     bool withButton = w.Length > 2 && int.TryParse(w[^1], out _);
                     Click(Resolve(string.Join(" ", w[1..(withButton ? ^1 : ^0)])), withButton ? int.Parse(w[^1]) : 0); return;
+                case "hover": Hover(Resolve(line.Substring(6).Trim())); Frames(Settle); return;
                 case "type":
                     {
                         var g = Resolve(w[1]);
@@ -253,13 +255,24 @@ namespace UnityEngine
             }
         }
 
-        static void Click(GameObject g, int button)
+        // The pointer moves onto g: exit to the object it was over, then enter to g; nothing when it is over g already.
+        static Vector2 Hover(GameObject g)
         {
             if (!g.activeInHierarchy) throw new Exception(g.name + " is inactive");
             var pos = ScreenPoint(g);
             Input.mousePosition = pos;
-            var e = new PointerEventData { button = (PointerEventData.InputButton)button, position = pos, pressPosition = pos, pointerPress = g, pointerEnter = g };
+            var e = new PointerEventData { position = pos, pointerEnter = g };
+            if (g == over) return pos;
+            if (over != null) Handle<IPointerExitHandler>(over, h => h.OnPointerExit(e));
+            over = g;
             Handle<IPointerEnterHandler>(g, h => h.OnPointerEnter(e));
+            return pos;
+        }
+
+        static void Click(GameObject g, int button)
+        {
+            var pos = Hover(g);
+            var e = new PointerEventData { button = (PointerEventData.InputButton)button, position = pos, pressPosition = pos, pointerPress = g, pointerEnter = g };
             Handle<IPointerDownHandler>(g, h => h.OnPointerDown(e));
             Handle<IPointerUpHandler>(g, h => h.OnPointerUp(e));
             Handle<IPointerClickHandler>(g, h => h.OnPointerClick(e));
