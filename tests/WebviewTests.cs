@@ -1,5 +1,6 @@
 // Job 17: the Webview API (002_UnityEngine) hands its queued calls to the OpenHarmony web side
-// (the stand-in in stubs/OpenHarmony) in queue order, only once the page has reported Loaded.
+// (the stand-in in stubs/OpenHarmony) in queue order, only once the page has reported Loaded; the
+// page's events reach the view's handlers, and a load the web side skips rolls the navigation back.
 // Runs the example examples/WebviewExample as a separate process (Webview keeps its views in
 // statics) and asserts on what it prints: each step, then what the web side received after it.
 using System;
@@ -41,6 +42,36 @@ public class WebviewTests
         Assert.Equal(new[] { "call DeleteJavaScriptRegister(0, \"WebviewUtils\")", "view 0 removed (instance 1)" }, Step("Delete() -> IsValid False"));
         Assert.Equal(new[] { "view 0 created (instance 2)", "state Initialized (index 0, instance 2, navigation 0)" },
             Step("new Webview() -> Index 0", 1).Take(2));
+    }
+
+    [Fact]
+    public void PageEventsReachTheHandlersButNotThoseOfADeletedView()
+    {
+        Assert.Equal(new[]
+        {
+            "event Console (index 0, instance 1): console.log: page ready",
+            "event Error (index 0, instance 1): ReferenceError: x is not defined",
+            "event HttpError (index 0, instance 1): 404 https://example.org/logo.png",
+            "OnConsole console.log: page ready",
+            "OnError ReferenceError: x is not defined",
+            "OnHttpError 404 https://example.org/logo.png",
+        }, Step("the page raises Console, Error and HttpError"));
+        Assert.Equal(new[]
+        {
+            "call DeleteJavaScriptRegister(0, \"WebviewUtils\")",
+            "view 0 removed (instance 2)",
+            "event Console (index 0, instance 2): console.log: too late",
+        }, Step("the page raises Console, then Delete()"));
+    }
+
+    [Fact]
+    public void FragmentOnlyLoadIsSkippedAndTheNavigationIdRollsBack()
+    {
+        // The load has navigation 3; the one before it, 2 (see the first test).
+        Assert.Equal(new[] { "call LoadUrl(0, \"https://example.org/#part\")" }, Step("Url = \"https://example.org/#part\" -> navigation id 3"));
+        Assert.Equal(new[] { "state NavigationSkipped (index 0, instance 1, navigation 3)" }, Step("the web side answers -> navigation id 2"));
+        // Loaded again: the next call is not held back until a state arrives.
+        Assert.Equal(new[] { "call EvaluateJS(0, \"location.hash\")" }, Step("EvaluateJS(\"location.hash\")"));
     }
 
     // The indented lines under the n-th line equal to title.

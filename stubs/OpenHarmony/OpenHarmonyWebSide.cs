@@ -2,8 +2,10 @@
 // cannot be had. This plain side takes what Webview hands over (the views' JSON, the queued
 // calls, posted messages), records them in the order received, and answers as a web component
 // would: Initialized after a view is created and Loaded after each load, through the callbacks
-// Webview registered, with (index, state, instanceId, navigationId). A web component answers
-// later, not inside the call, so the answers wait until ProcessEvents runs them.
+// Webview registered, with (index, state, instanceId, navigationId), and NavigationSkipped instead
+// of Loaded when a LoadUrl stays within the page (the URL differs only after '#'). A page raises
+// its view's events (Error, HttpError, Console) through RaiseEvent. A web component answers later,
+// not inside the call, so the answers wait until ProcessEvents runs them.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -13,7 +15,7 @@ namespace UnityEngine.OpenHarmony
 {
     public static class OpenHarmonyWebSide
     {
-        private const int Initialized = 1, Loaded = 3;
+        private const int Initialized = 1, Loaded = 3, NavigationSkipped = 4;
         private static readonly string[] LoadCalls = { "LoadUrl", "LoadHTMLString", "LoadData", "Reload", "GoForward", "GoBack" };
 
         // Callbacks by name; each is a JSCallbackFunc (engine code, so named here as Delegate).
@@ -21,6 +23,8 @@ namespace UnityEngine.OpenHarmony
         // index -> (instanceId, navigationId) of each view that has a Web component.
         private static readonly Dictionary<int, (int instanceId, int navigationId)> _views = new();
         private static readonly Queue<(string callback, object[] args, string text)> _pending = new();
+        // instanceId -> the URL its Web component shows, as a LoadUrl set it (null after other loads).
+        private static readonly Dictionary<int, string> _pages = new();
 
         /// <summary>Everything received and answered, in order.</summary>
         public static List<string> Received { get; } = new();
@@ -59,9 +63,16 @@ namespace UnityEngine.OpenHarmony
         public static void Call(string funcName, object[] parameters)
         {
             Received.Add($"call {funcName}({string.Join(", ", parameters.Select(Show))})");
-            if (LoadCalls.Contains(funcName))
-                AnswerState((int)parameters[0], Loaded);
+            if (!LoadCalls.Contains(funcName))
+                return;
+            int index = (int)parameters[0];
+            bool skipped = funcName != "Reload"
+                && WithinPage(_views[index].instanceId, funcName == "LoadUrl" ? (string)parameters[1] : null);
+            AnswerState(index, skipped ? NavigationSkipped : Loaded);
         }
+
+        /// <summary>The view's navigation id, as its info last told the web side.</summary>
+        public static int NavigationId(int index) => _views[index].navigationId;
 
         public static void PostMessage(string messageType, string messageData)
         {
@@ -73,6 +84,14 @@ namespace UnityEngine.OpenHarmony
         {
             _pending.Enqueue(("WebviewReceiveMessageCallback", new object[] { messageType, messageData },
                 $"message to C# {messageType}: {messageData}"));
+        }
+
+        /// <summary>What the page does to raise an event (Error, HttpError, Console) of its view.</summary>
+        public static void RaiseEvent(int index, string name, string message)
+        {
+            int instanceId = _views[index].instanceId;
+            _pending.Enqueue(("WebviewEventCallback", new object[] { index, name, message, instanceId },
+                $"event {name} (index {index}, instance {instanceId}): {message}"));
         }
 
         /// <summary>Delivers the pending answers in order, including those they cause.</summary>
@@ -93,9 +112,18 @@ namespace UnityEngine.OpenHarmony
             if (!_views.TryGetValue(index, out var view))
                 return;
             var (instanceId, navigationId) = view;
-            string name = state == Initialized ? "Initialized" : "Loaded";
+            string name = state switch { Initialized => "Initialized", Loaded => "Loaded", _ => "NavigationSkipped" };
             _pending.Enqueue(("WebviewStateCallback", new object[] { index, state, instanceId, navigationId },
                 $"state {name} (index {index}, instance {instanceId}, navigation {navigationId})"));
+        }
+
+        // Sets the page a load leaves the component on, and tells whether the load stays within the
+        // page it was on: a URL that differs from it only after '#', the same document.
+        private static bool WithinPage(int instanceId, string url)
+        {
+            _pages.TryGetValue(instanceId, out string page);
+            _pages[instanceId] = url;
+            return url != null && url != page && url.Contains('#') && url.Split('#')[0] == page?.Split('#')[0];
         }
 
         private static string Show(object value) => value switch
