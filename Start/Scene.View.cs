@@ -50,6 +50,8 @@ static partial class Scene
             locate.Element_table = picker;
             locate.Input_Text = input.textComponent;
             locate.Input_text = input;
+            // The mobile build has no Return key (User.HotKey runs on desktop only): the soft keyboard's Done ends the edit.
+            if (mobile) input.onEndEdit.AddListener(_ => locate.PositionNuclide());
         }
     }
 }

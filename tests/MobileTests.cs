@@ -87,4 +87,31 @@ public class MobileTests
         Assert.Single(run.Lines("NuclideInformation(Clone)"));
         Assert.Contains("(-211.999,-4)", run.Line("NuclideInformation(Clone)"));
     }
+
+    // Job 9 on mobile: the soft keyboard's Done (the end of the edit) sends the search of the picker it was typed in:
+    // landscape, then portrait; a name that does not exist shows the error box. 26Al at MaxScale 4 is at (-228,12),
+    // 16O (the first O) at (-232,-8).
+    [Fact]
+    public void SearchIsSentWhenTheEditEndsInEitherPicker()
+    {
+        var run = Run.Program("""
+            screen 2340 1080
+            click Canvas/PeriodicTable/Search
+            type Canvas/Table/InputField 26Al
+            show Main Camera
+            show Canvas/Table
+            screen 1080 2340
+            click Canvas/PeriodicTable_Vertical/Search
+            type Canvas/Table_Vertical/InputField o
+            show Main Camera
+            show Canvas/Table_Vertical
+            click Canvas/PeriodicTable_Vertical/Search
+            type Canvas/Table_Vertical/InputField 99Xx
+            show Canvas/Locate_Error
+            """, mobile: true);
+        Assert.Equal(new[] { "Main Camera (-228,12)", "Main Camera (-232,-8)" }, run.Lines("Main Camera").Select(l => l[..l.IndexOf(')')] + ")"));
+        Assert.Equal("Table inactive", run.Line("Table"));
+        Assert.Equal("Table_Vertical inactive", run.Line("Table_Vertical"));
+        Assert.Contains("alpha 1", run.Line("Locate_Error"));
+    }
 }

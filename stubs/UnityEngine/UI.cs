@@ -20,6 +20,7 @@ namespace UnityEngine.Events
     public class UnityEvent<T0>
     {
         readonly List<UnityAction<T0>> listeners = new();
+        public void AddListener(UnityAction<T0> call) => listeners.Add(call);
         public void Invoke(T0 arg) { foreach (var l in listeners.ToList()) l(arg); }
     }
 }
