@@ -36,7 +36,7 @@ public class DetailTests
         var al = lines.Take(closed).ToList();
         Assert.Contains(al, l => l.StartsWith("Detial_Name ") && l.Contains("text \"Al\""));
         Assert.Contains(al, l => l.StartsWith("A ") && l.Contains("text \"26\""));
-        foreach (var t in new[] { "gs", "-12210.3(6)", "717(24) ky", "β+=100%", "5+", "m", "-11982.0(6)", "6.346(2) s", "228.306(13)", "0+" })
+        foreach (var t in new[] { "gs", "-12210.30(6)", "717(24) ky", "β+=100%", "5+", "m", "-11982.00(6)", "6.346(2) s", "228.306(13)", "0+" })
             Assert.Contains(al, l => l.Contains($"text \"{t}\""));
         Assert.Contains("Isomer_Detial2 inactive", al);
         Assert.Equal("Show_Allotropic_state inactive", lines[closed + 1]);

@@ -113,13 +113,13 @@ public class ViewTests
     }
 
     [Fact]
-    public void AnEmptyInputFindsTheFirstRecordWithoutAName()
+    public void AnEmptyInputIsNotFound()
     {
-        // With no digit and no letter the element name is empty; the header row of the mass table has no name (A = Z = 0),
-        // so the search moves to N = 0, Z = 0 at zoom 4 and closes the table, with no error.
+        // With no digit and no letter the element name is empty; every record of the mass table has a name,
+        // so nothing matches: the error shows, the camera stays and the table stays open.
         var run = Run.Program("key S\nkey Return\nshow Incamera\nshow Locate_Error\nshow Table");
-        Assert.Equal((-280f, -40f), Camera(run, 0));
-        Assert.EndsWith("alpha 0", run.Line("Locate_Error"));
-        Assert.Equal("Table inactive", run.Line("Table"));
+        Assert.Equal((-210f, 0f), Camera(run, 0));
+        Assert.EndsWith("alpha 1", run.Line("Locate_Error"));
+        Assert.StartsWith("Table (", run.Line("Table"));
     }
 }
