@@ -71,7 +71,7 @@ public class WebviewTests
         Assert.Equal(new[] { "call LoadUrl(0, \"https://example.org/#part\")" }, Step("Url = \"https://example.org/#part\" -> navigation id 3"));
         Assert.Equal(new[] { "state NavigationSkipped (index 0, instance 1, navigation 3)" }, Step("the web side answers -> navigation id 2"));
         // Loaded again: the next call is not held back until a state arrives.
-        Assert.Equal(new[] { "call EvaluateJS(0, \"location.hash\")" }, Step("EvaluateJS(\"location.hash\")"));
+        Assert.Equal(new[] { "call EvaluateJS(0, \"location.hash\")" }, Step("EvaluateJS(\"location.hash\") -> state Loaded: the call goes out at once"));
     }
 
     // The indented lines under the n-th line equal to title.

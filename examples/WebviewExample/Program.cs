@@ -49,7 +49,7 @@ static class Program
         OpenHarmonyWebSide.ProcessEvents();
         Step($"the web side answers -> navigation id {OpenHarmonyWebSide.NavigationId(webview.Index)}");
         webview.EvaluateJS("location.hash");
-        Step("EvaluateJS(\"location.hash\")");
+        Step("EvaluateJS(\"location.hash\") -> state Loaded: the call goes out at once");
 
         webview.Delete();
         OpenHarmonyWebSide.ProcessEvents();
