@@ -261,8 +261,8 @@ namespace UnityEngine
             if (!g.activeInHierarchy) throw new Exception(g.name + " is inactive");
             var pos = ScreenPoint(g);
             Input.mousePosition = pos;
-            var e = new PointerEventData { position = pos, pointerEnter = g };
             if (g == over) return pos;
+            var e = new PointerEventData { position = pos, pointerEnter = g };
             if (over != null) Handle<IPointerExitHandler>(over, h => h.OnPointerExit(e));
             over = g;
             Handle<IPointerEnterHandler>(g, h => h.OnPointerEnter(e));
