@@ -4,16 +4,23 @@ using UnityEngine.UI;
 
 static partial class Scene
 {
-    // LISE++ production data: the load menu (opened from RightBottomButton/Draw-Tool/LoadData), the production-rate
-    // legend of mode 1000 (the last legend under Obj_Legend: "Version", then the items "20".."1", since mode 1000
-    // addresses category N at child 20-N), the button that opens the calculation panel after a load, and the
-    // calculation panel with its storage-ring sub-panel and sigma-T chart.
+    // LISE++ production data: the cell template of a fragment not on the map, the load menu (opened from
+    // RightBottomButton/Draw-Tool/LoadData), the production-rate legend of mode 1000 (the last legend under Obj_Legend:
+    // "Version", then the items "20".."1", since mode 1000 addresses category N at child 20-N), the button that opens
+    // the calculation panel after a load, and the calculation panel with its storage-ring sub-panel and sigma-T chart.
     static void BuildLise()
     {
         var lise = canvas.AddComponent<LiseData>();
         lise.User_obj = userSet;
         lise.NuclideMap = map;
-        lise.Cube_Obj = cell;
+        // Its own cell template, as a second prefab: the map's cell without the two isomer squares, so that a fragment's
+        // new cell has its label at child 0, which is its Isomer_showNumber.
+        var fragmentCell = Object.Instantiate(cell);
+        fragmentCell.name = cell.name;
+        Object.Destroy(fragmentCell.transform.Find("Isomer1").gameObject);
+        Object.Destroy(fragmentCell.transform.Find("Isomer2").gameObject);
+        fragmentCell.SetActive(false);
+        lise.Cube_Obj = fragmentCell;
 
         var loadData = user.RightBottomButton.transform.Find("Draw-Tool").Find("LoadData").gameObject;
         loadData.AddComponent<Image>();

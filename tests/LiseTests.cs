@@ -38,7 +38,9 @@ public class LiseTests
             "click Canvas/LoadMenu/Load\nkey L\nshow Canvas/ModeDisplay\nshow Canvas/Obj_Legend/Legend_Lise\nshow NuclideMap\n" +
             $"click Canvas/Calculation\nclick Canvas/CalculationPlane/StorageRing\ntype {Ring}/DurationExp 10\n" +
             $"type {Ring}/RingLength 128.8\ntype {Ring}/Gamma-t 1.4\nclick Canvas/CalculationPlane/Calculate\n" +
-            $"show Canvas/Obj_Legend/Legend_Lise\nshow NuclideMap\nclick {Ring}/SigmaT-T/Large\nshow {Ring}\nkey Alpha1\nframes 3");
+            $"show Canvas/Obj_Legend/Legend_Lise\nshow NuclideMap\nclick {Ring}/SigmaT-T/Large\nshow {Ring}\n" +
+            "click Canvas/Calculation\nkey S\ntype Canvas/Table/InputField 43Al\nkey Return\nframes 3\nkey I\nframes 2\n" +
+            $"show NuclideMap/Square(Clone)[{cellsBefore}]\nkey Alpha1\nframes 3");
 
         Assert.Contains($"input \"{file}\"", run.Line("FilePath_Input"));
         Assert.Contains("text \"Lise++ Data\"", run.Line("ModeDisplay"));
@@ -62,9 +64,11 @@ public class LiseTests
         var shown = run.Out.Split("\nNuclideMap ")[1].Split('\n').Where(l => l.TrimStart().StartsWith("Square(Clone) ")).ToList();
         Assert.Equal(cellsBefore + 1, shown.Count);
         Assert.Contains(colours[1], shown.Last());                 // 45Al
-        // Its cell, cloned from the template, has no isomer square shown.
-        Assert.Equal(new[] { "Isomer1 inactive", "Isomer2 inactive" },
-            run.Out.Split('\n').SkipWhile(l => !l.Contains("Square(Clone) (-187.999,3)")).Skip(1).Take(2).Select(l => l.Trim()));
+        // In view at zoom 4 (search 43Al), also after key I: its label is its first child, and it has no isomer square.
+        var fragment = run.Out.Split("\nSquare(Clone) ")[1].Split('\n').Skip(1).TakeWhile(l => l.StartsWith("  ")).ToList();
+        Assert.StartsWith("  NuclideInformation(Clone) ", fragment[0]);
+        Assert.Contains("text \"45\\n\\n13\"", fragment[3]);
+        Assert.DoesNotContain(fragment, l => l.Contains("Isomer1") || l.Contains("Isomer2"));
         Assert.DoesNotContain("exception", run.Err);               // also after mode 0 (key Alpha1)
 
         // 10 hours: counts 9000, 1476, 7.2, 1.8, 0.11 -> legend "0".."3" (decades of counts); 14C below one count is grey.
