@@ -1044,7 +1044,7 @@ public void Dripline_ETFSI_2()
           {
               for(int j=1; j<300; j++)
               {
-                    if(S3[j,k]>0.1*u_keV && S3[j-2,k]>0)
+                    if(j>=2 && S3[j,k]>0.1*u_keV && S3[j-2,k]>0)
                     {
                         // S2p = M(Z-2,N) + 2*M_p - M(Z,N), with the same sign convention.
                         S2[j,k] = S3[j-2,k]+I2*2-S3[j,k];
