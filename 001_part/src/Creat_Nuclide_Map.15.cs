@@ -70,6 +70,7 @@ public partial class Creat_Nuclide_Map : MonoBehaviour {
             // Fields are separated by exactly three spaces: A, Z, state flag, mass text and a
             // fifth field. A line is expected to carry all five.
             string[] input_cols = input_real_input[k].Split(new string[] { "   " }, StringSplitOptions.None);
+            if (input_cols.Length < 5) continue;
             int.TryParse(input_cols[0], out int user_A_input);
             int.TryParse(input_cols[1], out int user_Z_input);
             // A and Z must parse to positive integers; text that fails to parse reads as 0 and
