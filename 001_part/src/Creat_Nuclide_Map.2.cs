@@ -25,10 +25,10 @@ public partial class Creat_Nuclide_Map : MonoBehaviour
             {
                 int m = 0;
                 int Temp_int;
-                // Substring needs at least 4 characters, so every non-empty line must be that
-                // long. If the mass number does not parse, Temp_int stays 0 and can only match
+                // The mass number is read from up to the first 4 characters of the line. If the
+                // mass number does not parse, Temp_int stays 0 and can only match
                 // entries whose A is 0.
-                Int32.TryParse(objInfoArray[i].Substring(0, 4).Trim(), out Temp_int);
+                Int32.TryParse(objInfoArray[i].Substring(0, Math.Min(4, charArray.Length)).Trim(), out Temp_int);
                 k = 4;
                 temp = new char[2];
                 m = 0;
@@ -46,7 +46,7 @@ public partial class Creat_Nuclide_Map : MonoBehaviour
                 string Temp_char = new string(temp);
                 // 03B Be Li
                 if (temp[0] == 'B' || temp[0] == 'C' || temp[0] == 'N' || temp[0] == 'O' || temp[0] == 'F' || temp[0] == 'P' || temp[0] == 'S' || temp[0] == 'K' || temp[0] == 'V' || temp[0] == 'Y'
-                    || temp[0] == 'I' || temp[0] == 'W' || temp[0] == 'U')
+                    || temp[0] == 'I' || temp[0] == 'W' || temp[0] == 'U' || temp[0] == 'H')
                 {
                     if (temp[1] == 'x')
                     {
