@@ -372,7 +372,7 @@ public partial class Creat_Nuclide_Map : MonoBehaviour
                             nn++;
 
                             if (AME_Data[num].Has_S2nData)
-                                AME_Data[num].S2n = System.String.Concat(a_1);
+                                AME_Data[num].S2n = new string(a_1, 0, nn);
                             j = j + 8;
                             #endregion
 
