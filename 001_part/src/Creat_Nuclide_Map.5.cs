@@ -1089,7 +1089,10 @@ public partial class Creat_Nuclide_Map : MonoBehaviour
                                 }
                                 // ETFSI_2_Mass always ends up as integer keV here. This differs
                                 // from RMF and FRDM95, which convert only when Mass is present.
-                                AME_Data[j].ETFSI_2_Delta_Mass = double.Parse(new string(Mass_array)) - double.Parse(AME_Data[j].ETFSI_2_Mass) * 1000;
+                                if (temp_m > 0)
+                                {
+                                    AME_Data[j].ETFSI_2_Delta_Mass = double.Parse(new string(Mass_array)) - double.Parse(AME_Data[j].ETFSI_2_Mass) * 1000;
+                                }
                                 //将 质量 由 MeV 转为 keV
                                 int temp_keV = (int)(double.Parse(AME_Data[j].ETFSI_2_Mass) * 1000);
                                 AME_Data[j].ETFSI_2_Mass = temp_keV.ToString();
