@@ -1034,7 +1034,7 @@ double[,] KTUY_averages_microKeV = new double[300,300];
         // 2*7000 - 15500 = -500 keV.
         for (int i = 1; i < 300; ++i) {
             for (int j = 1; j < 300; ++j){
-                if(KTUY_averages_microKeV[j,i]>0.1*u_keV && KTUY_averages_microKeV[j-2,i]>0 )
+                if(j>=2 && KTUY_averages_microKeV[j,i]>0.1*u_keV && KTUY_averages_microKeV[j-2,i]>0 )
                 {
                     S_n[j,i] = KTUY_averages_microKeV[j-2,i] + 2*m_p - KTUY_averages_microKeV[j,i];   //Actually S_2p
                 }                 
