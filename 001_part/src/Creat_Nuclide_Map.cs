@@ -936,10 +936,10 @@ public partial class Creat_Nuclide_Map : MonoBehaviour
                         isomer = true;
                         S_1 = "r";
                     }
-                    if (header[0] == '6' && header[0] == '8')
+                    if (header[0] == '6' || header[0] == '8')
                     {
                         isomer = true;
-                        S_1 = "i";
+                        S_1 = header[0] == '6' ? "x" : "i";
                     }
                     if (header[0] == '9')
                     {
