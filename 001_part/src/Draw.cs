@@ -127,7 +127,7 @@ public class Draw : MonoBehaviour
         int p = 0;
        
         // Chain labels for Z chains, indexed like NumbersPer_value.
-        string[] Name = new string[20];
+        string[] Name = new string[30];
 
         // The counter is rebuilt on each opening. Every selected nuclide adds 1, and a nuclide
         // with user values adds 1 more in the second pass.
@@ -208,9 +208,8 @@ public class Draw : MonoBehaviour
                 {
                     if (X_Dp.value == 0)
                     {
-                        // In A mode Nuclide_Number counts nuclides, not chains. Its size only
-                        // matters through p + Nuclide_Number − 1 later on.
-                        Nuclide_Number++;
+                        // In A mode all user values share one chain, so Nuclide_Number is 1.
+                        Nuclide_Number = 1;
                     }
                     bool GroupHasPoints = false;
                     if (X_Dp.value == 1)
@@ -528,8 +527,8 @@ public class Draw : MonoBehaviour
                         {
                             // Reads the value part of the string. Digits before '.' build the
                             // integer part, and each digit after it adds digit / 10^Erroridx.
-                            // Reading stops at '#' or '('. Only digits and '.' are read, so any
-                            // sign is dropped and midValue is never negative.
+                            // Reading stops at '#' or '('. Only digits and '.' are read here, and
+                            // a '-' sign is applied once the error has been read.
                             char[] CharS = Creat_Nuclide_Map.AME_Data[AME_i].Sn.ToCharArray();
                             bool dot = false;
                             double midValue = 0.0;
@@ -574,11 +573,13 @@ public class Draw : MonoBehaviour
                                 }
                             }
                             // After k fractional digits in the value, Erroridx is k + 1 (it is set
-                            // to 1 at the dot and then rises once per digit). Example: "12.34(5)"
-                            // gives midValue 12.34, Erroridx 3 and an error of 5 / 1000 = 0.005.
+                            // to 1 at the dot and then rises once per digit), so the error is
+                            // divided by 10^k. Example: "12.34(5)" gives midValue 12.34, Erroridx 3
+                            // and an error of 5 / 100 = 0.05.
                             // With no '.', Erroridx stays 0 and the error is taken as a whole
                             // number.
-                            MidEValue = MidEValue / Mathf.Pow(10, Erroridx);
+                            MidEValue = MidEValue / Mathf.Pow(10, dot ? Erroridx - 1 : 0);
+                            if (Array.IndexOf(CharS, '-') >= 0) midValue = -midValue;
                             if (Creat_Nuclide_Map.AME_Data[AME_i].Has_SnData)
                             {
                                 ShowPointColor[0, NumbersPer_value[0, 0]] = 1;
@@ -637,7 +638,8 @@ public class Draw : MonoBehaviour
                                     MidEValue = char.GetNumericValue(CharS[i]) + MidEValue * 10f;
                                 }
                             }
-                            MidEValue = MidEValue / Mathf.Pow(10, Erroridx);
+                            MidEValue = MidEValue / Mathf.Pow(10, dot ? Erroridx - 1 : 0);
+                            if (Array.IndexOf(CharS, '-') >= 0) midValue = -midValue;
                             if (Creat_Nuclide_Map.AME_Data[AME_i].Has_S2nData)
                             {
                                 ShowPointColor[0, NumbersPer_value[0, 0]] = 1;
@@ -693,7 +695,8 @@ public class Draw : MonoBehaviour
                                     MidEValue = char.GetNumericValue(CharS[i]) + MidEValue * 10f;
                                 }
                             }
-                            MidEValue = MidEValue / Mathf.Pow(10, Erroridx);
+                            MidEValue = MidEValue / Mathf.Pow(10, dot ? Erroridx - 1 : 0);
+                            if (Array.IndexOf(CharS, '-') >= 0) midValue = -midValue;
                             if (Creat_Nuclide_Map.AME_Data[AME_i].Has_SpData)
                             {
                                 ShowPointColor[0, NumbersPer_value[0, 0]] = 1;
@@ -749,7 +752,8 @@ public class Draw : MonoBehaviour
                                     MidEValue = char.GetNumericValue(CharS[i]) + MidEValue * 10f;
                                 }
                             }
-                            MidEValue = MidEValue / Mathf.Pow(10, Erroridx);
+                            MidEValue = MidEValue / Mathf.Pow(10, dot ? Erroridx - 1 : 0);
+                            if (Array.IndexOf(CharS, '-') >= 0) midValue = -midValue;
                             if (Creat_Nuclide_Map.AME_Data[AME_i].Has_S2pData)
                             {
                                 ShowPointColor[0, NumbersPer_value[0, 0]] = 1;
@@ -863,7 +867,8 @@ public class Draw : MonoBehaviour
                                         MidEValue = char.GetNumericValue(CharS[i]) + MidEValue * 10f;
                                     }
                                 }
-                                MidEValue = MidEValue / Mathf.Pow(10, Erroridx);
+                                MidEValue = MidEValue / Mathf.Pow(10, dot ? Erroridx - 1 : 0);
+                                if (Array.IndexOf(CharS, '-') >= 0) midValue = -midValue;
                                 if (Creat_Nuclide_Map.AME_Data[AME_i].Has_SnData)
                                 {
                                     ShowPointColor[GroupOrder, NumbersPer_value[GroupOrder, 0]] = 1;
@@ -929,7 +934,8 @@ public class Draw : MonoBehaviour
                                         MidEValue = char.GetNumericValue(CharS[i]) + MidEValue * 10f;
                                     }
                                 }
-                                MidEValue = MidEValue / Mathf.Pow(10, Erroridx);
+                                MidEValue = MidEValue / Mathf.Pow(10, dot ? Erroridx - 1 : 0);
+                                if (Array.IndexOf(CharS, '-') >= 0) midValue = -midValue;
                                 if (Creat_Nuclide_Map.AME_Data[AME_i].Has_S2nData)
                                 {
                                     ShowPointColor[GroupOrder, NumbersPer_value[GroupOrder, 0]] = 1;
@@ -992,7 +998,8 @@ public class Draw : MonoBehaviour
                                         MidEValue = char.GetNumericValue(CharS[i]) + MidEValue * 10f;
                                     }
                                 }
-                                MidEValue = MidEValue / Mathf.Pow(10, Erroridx);
+                                MidEValue = MidEValue / Mathf.Pow(10, dot ? Erroridx - 1 : 0);
+                                if (Array.IndexOf(CharS, '-') >= 0) midValue = -midValue;
                                 ShowPointColor[GroupOrder, NumbersPer_value[GroupOrder, 0]] = 1;
                                 if (Creat_Nuclide_Map.AME_Data[AME_i].Extrapolated)
                                 {
@@ -1053,7 +1060,8 @@ public class Draw : MonoBehaviour
                                         MidEValue = char.GetNumericValue(CharS[i]) + MidEValue * 10f;
                                     }
                                 }
-                                MidEValue = MidEValue / Mathf.Pow(10, Erroridx);
+                                MidEValue = MidEValue / Mathf.Pow(10, dot ? Erroridx - 1 : 0);
+                                if (Array.IndexOf(CharS, '-') >= 0) midValue = -midValue;
                                 ShowPointColor[GroupOrder, NumbersPer_value[GroupOrder, 0]] = 1;
 
                                 if (Creat_Nuclide_Map.AME_Data[AME_i].Extrapolated)
@@ -1186,7 +1194,8 @@ public class Draw : MonoBehaviour
                                         MidEValue = char.GetNumericValue(CharS[i]) + MidEValue * 10f;
                                     }
                                 }
-                                MidEValue = MidEValue / Mathf.Pow(10, Erroridx);
+                                MidEValue = MidEValue / Mathf.Pow(10, dot ? Erroridx - 1 : 0);
+                                if (Array.IndexOf(CharS, '-') >= 0) midValue = -midValue;
                                 if (Creat_Nuclide_Map.AME_Data[AME_i].Has_SnData)
                                 {
                                     ShowPointColor[GroupOrder, NumbersPer_value[GroupOrder, 0]] = 1;
@@ -1250,7 +1259,8 @@ public class Draw : MonoBehaviour
                                         MidEValue = char.GetNumericValue(CharS[i]) + MidEValue * 10f;
                                     }
                                 }
-                                MidEValue = MidEValue / Mathf.Pow(10, Erroridx);
+                                MidEValue = MidEValue / Mathf.Pow(10, dot ? Erroridx - 1 : 0);
+                                if (Array.IndexOf(CharS, '-') >= 0) midValue = -midValue;
                                 if (Creat_Nuclide_Map.AME_Data[AME_i].Has_S2nData)
                                 {
                                     ShowPointColor[GroupOrder, NumbersPer_value[GroupOrder, 0]] = 1;
@@ -1313,7 +1323,8 @@ public class Draw : MonoBehaviour
                                         MidEValue = char.GetNumericValue(CharS[i]) + MidEValue * 10f;
                                     }
                                 }
-                                MidEValue = MidEValue / Mathf.Pow(10, Erroridx);
+                                MidEValue = MidEValue / Mathf.Pow(10, dot ? Erroridx - 1 : 0);
+                                if (Array.IndexOf(CharS, '-') >= 0) midValue = -midValue;
                                 ShowPointColor[GroupOrder, NumbersPer_value[GroupOrder, 0]] = 1;
                                 if (Creat_Nuclide_Map.AME_Data[AME_i].Extrapolated)
                                 {
@@ -1374,7 +1385,8 @@ public class Draw : MonoBehaviour
                                         MidEValue = char.GetNumericValue(CharS[i]) + MidEValue * 10f;
                                     }
                                 }
-                                MidEValue = MidEValue / Mathf.Pow(10, Erroridx);
+                                MidEValue = MidEValue / Mathf.Pow(10, dot ? Erroridx - 1 : 0);
+                                if (Array.IndexOf(CharS, '-') >= 0) midValue = -midValue;
                                 ShowPointColor[GroupOrder, NumbersPer_value[GroupOrder, 0]] = 1;
 
                                 if (Creat_Nuclide_Map.AME_Data[AME_i].Extrapolated)
@@ -1427,9 +1439,8 @@ public class Draw : MonoBehaviour
                         int AME_i = NucleusMap.transform.GetChild(t).GetComponent<Show_Name>().AME_Location;
                         if (X_Dp.value == 0)
                         {
-                            // In A mode Nuclide_Number counts user nuclides rather than groups, so
-                            // all user points go into the last index, p + Nuclide_Number − 1. Any
-                            // lower user indices stay empty and are skipped when drawing.
+                            // In A mode Nuclide_Number is 1, so all user points go into the single
+                            // user chain at index p + Nuclide_Number − 1.
                             int GroupOrder = p + Nuclide_Number - 1;
                             A_XYZ[GroupOrder, NumbersPer_value[GroupOrder, 0], 0] = Creat_Nuclide_Map.AME_Data[AME_i].A;
                             if (max_x > A_XYZ[GroupOrder, NumbersPer_value[GroupOrder, 0], 0])
@@ -1843,6 +1854,7 @@ public class Draw : MonoBehaviour
                     {
                         max_Y *= 1000;
                         max_y *= 1000;
+                        Y_title.text = Y_title.text.Replace("(MeV)", "(keV)");
                         if (Y_Dp.value == 4)
                         {
                             Y_title.text = "δV<sub><size=120%>pn</size></sub> (keV)";
@@ -2260,6 +2272,7 @@ public class Draw : MonoBehaviour
         User.Select_Mode = ! User.Select_Mode;
         if (DrawPanel_Open)
         {
+            Close_DrawPanel();
             DrawPanel_Open = false;
             transform.Find("Panel-Draw").gameObject.SetActive(false);
         }
