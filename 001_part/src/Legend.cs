@@ -201,6 +201,7 @@ public class Legend : MonoBehaviour
         if (Legend_Opened == false && Executor == false)
         {
             Legend_Opened = true;
+            Executor = true;
             // Modes without a legend here, such as 9, 11 or 13, still flip Legend_Opened but show
             // nothing.
             if (Show_Mode_old == 0)
@@ -380,6 +381,7 @@ public class Legend : MonoBehaviour
         if (Legend_Opened_Vertical == false && Executor == false)
         {
             Legend_Opened_Vertical = true;
+            Executor = true;
             if (Show_Mode_old == 0)
             {
                 Legend_0_Vertical.SetActive(true);
