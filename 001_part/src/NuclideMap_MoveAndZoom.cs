@@ -90,7 +90,7 @@ public class NuclideMap_MoveAndZoom : MonoBehaviour
             Vector2 positionDifference = worldPointBefore - worldPointAfter;
             // This shifts by the world movement of the screen-centre point, so zoom stays centred
             // on the screen.
-            rectTransform.anchoredPosition += positionDifference;
+            rectTransform.position += (Vector3)positionDifference;
         }
     }
 }
