@@ -45,11 +45,11 @@ public class Quickly_Position : MonoBehaviour
         int Zin = 0;
 
         //质量数
-        char[] A_char = new char[10];
+        char[] A_char = new char[InputText.Length];
         //填充计数
         int A_Index = 0;
         //元素
-        char[] Element_char = new char[10];
+        char[] Element_char = new char[InputText.Length];
         //填充计数
         int E_Index = 0;
 
