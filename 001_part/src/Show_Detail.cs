@@ -168,6 +168,7 @@ public class Show_Detail : MonoBehaviour
                 if (!string.IsNullOrWhiteSpace(allLines[i]) && !allLines[i].Trim().StartsWith("#"))
                 {
                     string[] data = allLines[i].Split(new string[] { "   " }, System.StringSplitOptions.None); bool Yes_same = false;
+                    if (data.Length < 3) continue;
                     int.TryParse(data[0], out int a); int.TryParse(data[1], out int z);
                     if (a == A && z == Z && data[2] == Marks.GetComponent<TextMeshProUGUI>().text)
                     {
@@ -226,8 +227,8 @@ public class Show_Detail : MonoBehaviour
             // No entry matched, so the new line goes after the current last line.
             if (Location_l == -1)
             {
-                string ME_Text = ME_Input.text;
-                string HL_Text = HL_Input.text;
+                string ME_Text = ME_Input.text.Trim('\n');
+                string HL_Text = HL_Input.text.Trim('\n');
                 string No_Text = Note_Input.text.Trim('\n');
                 if (ME_Input.text == "")
                 {
