@@ -1214,10 +1214,9 @@ public class Show_IsomerColor : MonoBehaviour {
         int AME_location = gameObject.transform.GetComponent<Show_Isomer>().AME_Location;
         if (BoxColorChanged == false)
         {
-            double digits = 0;
-            // Without mass data the value stays 0, which falls into the 0 to 20000 band (mode 7),
-            // not the no-data mode 12. Only a NaN mass fails every band and keeps mode 12 with a
-            // white box.
+            double digits = double.NaN;
+            // Without mass data the value stays NaN. Like a NaN mass, it fails every band and
+            // keeps the no-data mode 12 with a white box.
             if (Creat_Nuclide_Map.AME_Data[AME_location].Has_Mass_Data == true)
             {
                 digits = Creat_Nuclide_Map.AME_Data[AME_location].double_Mass;
