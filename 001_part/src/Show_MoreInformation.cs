@@ -1868,7 +1868,7 @@ public class Show_MoreInformation : MonoBehaviour
                                 for (int n2 = Number_cook_mZ; n2 < Number_cook_mZ + 25 && n2 < SS_C.Length; n2++)
                                 {
 
-                                    if ((SS_C[n2] == ' '))
+                                    if ((SS_C[n2] == ' ') && n2 + 1 < SS_C.Length)
                                     {
                                         if ((SS_C[n2 + 1] >= 'a' && SS_C[n2 + 1] <= 'z') || (SS_C[n2 + 1] >= 'A' && SS_C[n2 + 1] <= 'Z')
                                         || (SS_C[n2 + 1] == '0' || SS_C[n2 + 1] == '1' || SS_C[n2 + 1] == '2' || SS_C[n2 + 1] == '3'
@@ -2611,8 +2611,11 @@ public class Show_MoreInformation : MonoBehaviour
 
                     }
                 }
-                Ion_Detial.transform.GetChild(2).gameObject.SetActive(false);
-                Ion_Detial.transform.GetChild(3).gameObject.SetActive(false);
+                if (Creat_Nuclide_Map.AME_Data[AME_Location].is_isomers == true)
+                {
+                    Ion_Detial.transform.GetChild(2).gameObject.SetActive(false);
+                    Ion_Detial.transform.GetChild(3).gameObject.SetActive(false);
+                }
 
 
                 int input = -1;
@@ -2633,7 +2636,7 @@ public class Show_MoreInformation : MonoBehaviour
                                 input = i;
                                 is_have_Beta = true;
                             }
-                            if (Creat_Nuclide_Map.AME_Data[AME_Location].Z - 2 == Creat_Nuclide_Map.AME_Data[i].Z && Creat_Nuclide_Map.AME_Data[AME_Location].Has_Q_BetaData == true)
+                            if (Creat_Nuclide_Map.AME_Data[AME_Location].Z - 2 == Creat_Nuclide_Map.AME_Data[i].Z && Creat_Nuclide_Map.AME_Data[i].Has_Q_2BetaData == true)
                             {
                                 input2 = i;
                                 is_have_Beta2 = true;
