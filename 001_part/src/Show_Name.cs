@@ -203,50 +203,50 @@ public partial class Show_Name : MonoBehaviour, IPointerClickHandler
         // this block.
         if (User.Show_Mode >= 10 && ItIn_Camera == true)
         {
-            Mass.transform.GetComponent<TextMesh>().text = "------------------------\n";
+            string Mass_Header = "------------------------\n";
 
             // Each mode 10, 12 and 14 to 19 appends one theoretical model beside the measured ME.
             // A mode whose Has_ flag is false leaves the clone's text as copied.
             if (User.Show_Mode == 10 && Creat_Nuclide_Map.AME_Data[AME_Location].Has_FRDM12_Mass == true)
             {
-                // This appends to the clone's text, which already holds the header, mass,
-                // half-life and decay lines copied from the template.
-                Mass_Self.transform.GetComponent<TextMesh>().text += "ME:" + Creat_Nuclide_Map.AME_Data[AME_Location].Mass_dMass + "\n";
+                // This replaces the clone's text with the header, the measured ME and the model
+                // value.
+                Mass_Self.transform.GetComponent<TextMesh>().text = Mass_Header + "ME:" + Creat_Nuclide_Map.AME_Data[AME_Location].Mass_dMass + "\n";
                 Mass_Self.transform.GetComponent<TextMesh>().text += "ME(th):" + Creat_Nuclide_Map.AME_Data[AME_Location].FRDM12_Mass;
             }
             if (User.Show_Mode == 12 && Creat_Nuclide_Map.AME_Data[AME_Location].Has_HFB27_Mass == true)
             {
-                Mass_Self.transform.GetComponent<TextMesh>().text += "ME:" + Creat_Nuclide_Map.AME_Data[AME_Location].Mass_dMass + "\n";
+                Mass_Self.transform.GetComponent<TextMesh>().text = Mass_Header + "ME:" + Creat_Nuclide_Map.AME_Data[AME_Location].Mass_dMass + "\n";
                 Mass_Self.transform.GetComponent<TextMesh>().text += "ME(th):" + Creat_Nuclide_Map.AME_Data[AME_Location].HFB27_Mass;
             }
             if (User.Show_Mode == 14 && Creat_Nuclide_Map.AME_Data[AME_Location].Has_KTUY05_Mass == true)
             {
-                Mass_Self.transform.GetComponent<TextMesh>().text += "ME:" + Creat_Nuclide_Map.AME_Data[AME_Location].Mass_dMass + "\n";
+                Mass_Self.transform.GetComponent<TextMesh>().text = Mass_Header + "ME:" + Creat_Nuclide_Map.AME_Data[AME_Location].Mass_dMass + "\n";
                 Mass_Self.transform.GetComponent<TextMesh>().text += "ME(th):" + Creat_Nuclide_Map.AME_Data[AME_Location].KTUY05_Mass;
             }
             if (User.Show_Mode == 15 && Creat_Nuclide_Map.AME_Data[AME_Location].Has_DZ28_Mass == true)
             {
-                Mass_Self.transform.GetComponent<TextMesh>().text += "ME:" + Creat_Nuclide_Map.AME_Data[AME_Location].Mass_dMass + "\n";
+                Mass_Self.transform.GetComponent<TextMesh>().text = Mass_Header + "ME:" + Creat_Nuclide_Map.AME_Data[AME_Location].Mass_dMass + "\n";
                 Mass_Self.transform.GetComponent<TextMesh>().text += "ME(th):" + Creat_Nuclide_Map.AME_Data[AME_Location].DZ28_Mass;
             }
             if (User.Show_Mode == 16 && Creat_Nuclide_Map.AME_Data[AME_Location].Has_WS4_Mass == true)
             {
-                Mass_Self.transform.GetComponent<TextMesh>().text += "ME:" + Creat_Nuclide_Map.AME_Data[AME_Location].Mass_dMass + "\n";
+                Mass_Self.transform.GetComponent<TextMesh>().text = Mass_Header + "ME:" + Creat_Nuclide_Map.AME_Data[AME_Location].Mass_dMass + "\n";
                 Mass_Self.transform.GetComponent<TextMesh>().text += "ME(th):" + Creat_Nuclide_Map.AME_Data[AME_Location].WS4_Mass;
             }
             if (User.Show_Mode == 17 && Creat_Nuclide_Map.AME_Data[AME_Location].Has_RMF_Mass == true)
             {
-                Mass_Self.transform.GetComponent<TextMesh>().text += "ME:" + Creat_Nuclide_Map.AME_Data[AME_Location].Mass_dMass + "\n";
+                Mass_Self.transform.GetComponent<TextMesh>().text = Mass_Header + "ME:" + Creat_Nuclide_Map.AME_Data[AME_Location].Mass_dMass + "\n";
                 Mass_Self.transform.GetComponent<TextMesh>().text += "ME(th):" + Creat_Nuclide_Map.AME_Data[AME_Location].RMF_Mass;
             }
             if (User.Show_Mode == 18 && Creat_Nuclide_Map.AME_Data[AME_Location].Has_ETFSI_2_Mass == true)
             {
-                Mass_Self.transform.GetComponent<TextMesh>().text += "ME:" + Creat_Nuclide_Map.AME_Data[AME_Location].Mass_dMass + "\n";
+                Mass_Self.transform.GetComponent<TextMesh>().text = Mass_Header + "ME:" + Creat_Nuclide_Map.AME_Data[AME_Location].Mass_dMass + "\n";
                 Mass_Self.transform.GetComponent<TextMesh>().text += "ME(th):" + Creat_Nuclide_Map.AME_Data[AME_Location].ETFSI_2_Mass;
             }
             if (User.Show_Mode == 19 && Creat_Nuclide_Map.AME_Data[AME_Location].Has_FRDM95_Mass == true)
             {
-                Mass_Self.transform.GetComponent<TextMesh>().text += "ME:" + Creat_Nuclide_Map.AME_Data[AME_Location].Mass_dMass + "\n";
+                Mass_Self.transform.GetComponent<TextMesh>().text = Mass_Header + "ME:" + Creat_Nuclide_Map.AME_Data[AME_Location].Mass_dMass + "\n";
                 Mass_Self.transform.GetComponent<TextMesh>().text += "ME(th):" + Creat_Nuclide_Map.AME_Data[AME_Location].FRDM95_Mass;
             }
         }
