@@ -104,7 +104,7 @@ public class Table_of_elements : MonoBehaviour
     }
 
     /// <summary>
-    /// Toggles only the landscape table, without touching input focus or InputText_Now.
+    /// Opens the landscape table or closes whichever table is shown, without touching input focus or InputText_Now.
     /// </summary>
     public void Has_Located()
     {
@@ -119,6 +119,8 @@ public class Table_of_elements : MonoBehaviour
         {
             Has_Opened = false;
             Table.SetActive(false);
+            Table_Vertical.SetActive(false);
+            Open_Vertical = false;
             Left_Do_Excute = true;
         }
     }
