@@ -22,10 +22,12 @@ namespace UnityEngine.OpenHarmony
             OpenHarmonyWebSide.RegisterCallback(nameof(WebviewReceiveMessageCallback), new JSCallbackFunc(WebviewReceiveMessageCallback));
         }
 
+        private WebviewInfo _ownInfo;
+
         private WebviewInfo webviewInfo
         {
-            // Null when no entry exists for Index.
-            get => _webviewInfos.TryGetValue(Index, out var info) ? info : null;
+            // The entry created by this instance, even after its index is reused by another view.
+            get => _ownInfo;
         }
 
         [Serializable]
@@ -263,6 +265,7 @@ namespace UnityEngine.OpenHarmony
             };
             // Must be stored before SetMargins, which reads and writes through webviewInfo.
             _webviewInfos[Index] = info;
+            _ownInfo = info;
             SetMargins(leftMargin, topMargin, rightMargin, bottomMargin);
             isInfoDirty = true;
             State = WebviewState.Initing;
