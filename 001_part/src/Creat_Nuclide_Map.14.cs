@@ -928,7 +928,7 @@ public partial class Creat_Nuclide_Map : MonoBehaviour
         {
             for (int j = 1; j < 300; j++)
             {
-                if (Dripline[i, j] > 0.1 * u_keV && Dripline[i - 2, j] > 0)
+                if (i >= 2 && Dripline[i, j] > 0.1 * u_keV && Dripline[i - 2, j] > 0)
                 {
                     Temp_p_S_Z[i, j] = Dripline[i - 2, j] + 2 * p_Mass - Dripline[i, j];
                 }

@@ -778,7 +778,7 @@ public partial class Creat_Nuclide_Map : MonoBehaviour
         {
             for (int i = 1; i < 300; i++)
             {
-                if (S_data[j, i] > 0.1 * u_keV && S_data[j - 2, i] > 0.0)
+                if (j >= 2 && S_data[j, i] > 0.1 * u_keV && S_data[j - 2, i] > 0.0)
                 {
                     // S2p[Z, N] = M(Z-2, N) + 2·M_p - M(Z, N).
                     S2p[j, i] = S_data[j-2, i] + 2.0 * p_keV - S_data[j, i];
