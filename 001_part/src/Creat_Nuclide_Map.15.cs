@@ -120,9 +120,9 @@ public partial class Creat_Nuclide_Map : MonoBehaviour {
                             if ((User_Mass[j] >= '0' && User_Mass[j] <= '9') && error_point) input_error = char.GetNumericValue(User_Mass[j]) + input_error * 10.0;
                         }
                         // Example: "-1234.56(12)" gives ME_User −1234.56 and, with input_decimals
-                        // at 3, MEError_User 12 / 10^3 = 0.012. With no point, input_decimals
-                        // stays 0, so "150(3)" gives 150 with error 3.
-                        input_error = input_error / Mathf.Pow(10, input_decimals);
+                        // at 3, MEError_User 12 / 10^2 = 0.12, in units of the last digit. With no
+                        // point, "150(3)" gives 150 with error 3.
+                        input_error = input_error / Mathf.Pow(10, decimal_point ? input_decimals - 1 : 0);
                         AME_Data[i].ME_User = (float)(input_real * input_value);
                         AME_Data[i].MEError_User = (float)input_error;
                     }
@@ -165,8 +165,8 @@ public partial class Creat_Nuclide_Map : MonoBehaviour {
                             previous_n_location = i; readin_previous_n = true;
                             User_Mass = AME_Data[i].Mass_dMass.ToCharArray();
                             // divide ends one past the number of digits after the point in
-                            // Mass_dMass, the same rule as input_decimals above, and it scales
-                            // dMass. With no point it stays 0.
+                            // Mass_dMass, the same rule as input_decimals above, and dMass is
+                            // divided by 10 to the number of those digits. With no point it stays 0.
                             bool decimal_point = false; divide = 0;
                             for (int j = 0; j < User_Mass.Length && User_Mass.Length != 0; j++) {
                                 if (User_Mass[j] == '#' || User_Mass[j] == '(') break;
@@ -177,7 +177,7 @@ public partial class Creat_Nuclide_Map : MonoBehaviour {
                             }
                             double.TryParse(AME_Data[i].Mass, out previous_n_ME);
                             double.TryParse(AME_Data[i].dMass, out previous_n_MEError);
-                            previous_n_MEError = previous_n_MEError / Mathf.Pow(10, divide);
+                            previous_n_MEError = previous_n_MEError / Mathf.Pow(10, decimal_point ? divide - 1 : 0);
                             if (AME_Data[i].HasUser_Value) {
                                 previous_n_ME = AME_Data[i].ME_User;
                                 previous_n_MEError = AME_Data[i].MEError_User;
@@ -195,7 +195,7 @@ public partial class Creat_Nuclide_Map : MonoBehaviour {
                             }
                             double.TryParse(AME_Data[i].Mass, out previous_np_ME);
                             double.TryParse(AME_Data[i].dMass, out previous_np_MEError);
-                            previous_np_MEError = previous_np_MEError / Mathf.Pow(10, divide);
+                            previous_np_MEError = previous_np_MEError / Mathf.Pow(10, decimal_point ? divide - 1 : 0);
                             if (AME_Data[i].HasUser_Value) {
                                 previous_np_ME = AME_Data[i].ME_User;
                                 previous_np_MEError = AME_Data[i].MEError_User;
@@ -214,7 +214,7 @@ public partial class Creat_Nuclide_Map : MonoBehaviour {
                             }
                             double.TryParse(AME_Data[i].Mass, out previous_p_ME);
                             double.TryParse(AME_Data[i].dMass, out previous_p_MEError);
-                            previous_p_MEError = previous_p_MEError / Mathf.Pow(10, divide);
+                            previous_p_MEError = previous_p_MEError / Mathf.Pow(10, decimal_point ? divide - 1 : 0);
                             if (AME_Data[i].HasUser_Value) {
                                 previous_p_ME = AME_Data[i].ME_User;
                                 previous_p_MEError = AME_Data[i].MEError_User;
@@ -233,7 +233,7 @@ public partial class Creat_Nuclide_Map : MonoBehaviour {
                             }
                             double.TryParse(AME_Data[i].Mass, out previous_pn_ME);
                             double.TryParse(AME_Data[i].dMass, out previous_pn_MEError);
-                            previous_pn_MEError = previous_pn_MEError / Mathf.Pow(10, divide);
+                            previous_pn_MEError = previous_pn_MEError / Mathf.Pow(10, decimal_point ? divide - 1 : 0);
                             if (AME_Data[i].HasUser_Value) {
                                 previous_pn_ME = AME_Data[i].ME_User;
                                 previous_pn_MEError = AME_Data[i].MEError_User;
@@ -253,7 +253,7 @@ public partial class Creat_Nuclide_Map : MonoBehaviour {
                             }
                             double.TryParse(AME_Data[i].Mass, out next_n_ME);
                             double.TryParse(AME_Data[i].dMass, out next_n_MEError);
-                            next_n_MEError = next_n_MEError / Mathf.Pow(10, divide);
+                            next_n_MEError = next_n_MEError / Mathf.Pow(10, decimal_point ? divide - 1 : 0);
                             if (AME_Data[i].HasUser_Value) {
                                 next_n_ME = AME_Data[i].ME_User;
                                 next_n_MEError = AME_Data[i].MEError_User;
@@ -273,7 +273,7 @@ public partial class Creat_Nuclide_Map : MonoBehaviour {
                             }
                             double.TryParse(AME_Data[i].Mass, out next_np_ME);
                             double.TryParse(AME_Data[i].dMass, out next_np_MEError);
-                            next_np_MEError = next_np_MEError / Mathf.Pow(10, divide);
+                            next_np_MEError = next_np_MEError / Mathf.Pow(10, decimal_point ? divide - 1 : 0);
                             if (AME_Data[i].HasUser_Value) {
                                 next_np_ME = AME_Data[i].ME_User;
                                 next_np_MEError = AME_Data[i].MEError_User;
@@ -293,7 +293,7 @@ public partial class Creat_Nuclide_Map : MonoBehaviour {
                             }
                             double.TryParse(AME_Data[i].Mass, out next_p_ME);
                             double.TryParse(AME_Data[i].dMass, out next_p_MEError);
-                            next_p_MEError = next_p_MEError / Mathf.Pow(10, divide);
+                            next_p_MEError = next_p_MEError / Mathf.Pow(10, decimal_point ? divide - 1 : 0);
                             if (AME_Data[i].HasUser_Value) {
                                 next_p_ME = AME_Data[i].ME_User;
                                 next_p_MEError = AME_Data[i].MEError_User;
@@ -313,7 +313,7 @@ public partial class Creat_Nuclide_Map : MonoBehaviour {
                             }
                             double.TryParse(AME_Data[i].Mass, out next_pn_ME);
                             double.TryParse(AME_Data[i].dMass, out next_pn_MEError);
-                            next_pn_MEError = next_pn_MEError / Mathf.Pow(10, divide);
+                            next_pn_MEError = next_pn_MEError / Mathf.Pow(10, decimal_point ? divide - 1 : 0);
                             if (AME_Data[i].HasUser_Value) {
                                 next_pn_ME = AME_Data[i].ME_User;
                                 next_pn_MEError = AME_Data[i].MEError_User;
