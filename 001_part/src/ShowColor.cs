@@ -1250,9 +1250,9 @@ public class ShowColor : MonoBehaviour {
 
         AME_Location = Nuclide_obj.transform.GetComponent<Show_Name>().AME_Location;
         if (!BoxColorChanged) {
-            double Mass_Value = 0;
+            double Mass_Value = double.NaN;
             int color = 12;
-            // Without mass data, Mass_Value stays 0 and so lands in the 0–20000 band, category 7.
+            // Without mass data, Mass_Value stays NaN, fails every band and keeps category 12.
             if (Creat_Nuclide_Map.AME_Data[AME_Location].Has_Mass_Data) {
                 Mass_Value = Creat_Nuclide_Map.AME_Data[AME_Location].double_Mass;
             }
