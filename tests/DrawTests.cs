@@ -50,6 +50,14 @@ public class DrawTests
             return Lines.Where(l => l.StartsWith("  A_Point_") && l.Contains(colour)).Select(At)
                 .Select(p => (Math.Round(x(p.x), 2), y(p.y))).OrderBy(p => p.Item1).ToList();
         }
+        // Half the height of each point's error bar (bar and caps), in axis units, in the order of Points.
+        public List<double> Errors(string colour)
+        {
+            var y = Axis(Named("Y-0").Concat(Named("Y-1")), p => p.y);
+            return Lines.Select((l, i) => (l, i)).Where(p => p.l.StartsWith("  A_Point_") && p.l.Contains(colour))
+                .Select(p => (x: At(p.l).x, caps: Lines.Skip(p.i + 1).TakeWhile(l => l.StartsWith("    ")).Where(l => l.StartsWith("    linePrefab")).Select(l => y(At(l).y)).ToList()))
+                .OrderBy(p => p.x).Select(p => (p.caps.Max() - p.caps.Min()) / 2).ToList();
+        }
         public string[] Labels => Lines.Where(l => l.TrimStart().StartsWith("Label ") && Text(l) != "").Select(Text).ToArray();
         public string Title(string name) => Text(Named(name).Single());
     }
@@ -134,6 +142,32 @@ show Panel-Draw", data);
         Assert.Equal("A", byA.Title("X_title"));
         Assert.Equal(new[] { 15.0, 16, 17, 18 }, byA.Points(Black).Select(p => p.x));
         Assert.Equal(Table("Bi_ParticleSeparationEnergy", 18, 8, 31, 9), byA.Points(Black)[3].v, 2);
+    }
+
+    // The helium chain: unbound 5He and 7He stay below zero, and each error bar reaches one error, counted in units
+    // of the value's last digit ("-409.6(70)" is 7.0 keV), above and below its point.
+    [Fact]
+    public void NegativeValuesKeepTheirSignAndErrorsTheirScale()
+    {
+        var run = Run.Program($"frames 3\nclick RightBottomButton/DrawTool\nclick {Tool}SelectMode\n{Click(5, 2)}\n{Click(6, 2)}\n" +
+            $"{Click(7, 2)}\n{Click(8, 2)}\nchoose {Tool}X_Dp 1\nclick {Tool}DrawPlot\nshow Panel-Draw");
+        var plot = Plots(run)[0];
+        var (points, errors) = (plot.Points(Black), plot.Errors(Black));
+        Assert.Equal(4, points.Count);
+        for (int a = 5; a <= 8; a++)
+        {
+            Assert.Equal(Table("SingleParticleSeparationEnergy", a, 2, 13, 9), points[a - 5].v, 0.01);
+            Assert.Equal(Table("SingleParticleSeparationEnergy", a, 2, 23, 7), errors[a - 5], 0.001);
+        }
+    }
+
+    // Leaving select mode with a plot open clears it, so the plot drawn after coming back holds only its own points.
+    [Fact]
+    public void LeavingSelectModeClearsTheOpenPlot()
+    {
+        string plot = $"click {Tool}SelectMode\n{Click(16, 8)}\n{Click(17, 8)}\nclick {Tool}DrawPlot\n";
+        var run = Run.Program($"frames 3\nclick RightBottomButton/DrawTool\n{plot}click {Tool}SelectMode\n{plot}show Panel-Draw");
+        Assert.Equal(2, Plots(run)[0].Points(Black).Count);
     }
 
     [Fact]

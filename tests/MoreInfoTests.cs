@@ -62,6 +62,15 @@ public class MoreInfoTests
         Assert.Contains("text \"2010Ro36\" rgb(0,0,1)", run.Lines("Key").First());
     }
 
+    // A ground state's level table lists its isomer under it: 26Al and 26Alm.
+    [Fact]
+    public void GroundStateLevelTableListsItsIsomer()
+    {
+        var run = Run.Program(Open(26, 13) + "show MoreInformarion/Ion_Detial");
+        Assert.Contains("text \"m\"", run.Lines("State").Last());
+        Assert.Contains("text \"228.306(13)\"", run.Lines("Ex").Last());
+    }
+
     [Fact]
     public void Carbon12IsTheReferenceNucleus()
     {

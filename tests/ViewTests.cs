@@ -113,6 +113,14 @@ public class ViewTests
     }
 
     [Fact]
+    public void AFullElementNameIsNotFound()
+    {
+        var run = Run.Program("key S\ntype Canvas/Table/InputField Rutherfordium\nkey Return\nshow Locate_Error");
+        Assert.EndsWith("alpha 1", run.Line("Locate_Error"));
+        Assert.DoesNotContain("exception", run.Err);
+    }
+
+    [Fact]
     public void AnEmptyInputIsNotFound()
     {
         // With no digit and no letter the element name is empty; every record of the mass table has a name,
