@@ -1,4 +1,4 @@
-// Jobs 3 and 4: a click on a cell opens the detail panel of its states; user values entered on a row are kept in
+// A click on a cell opens the detail panel of its states; user values entered on a row are kept in
 // persistentDataPath/UserInput_NP.txt and shown on the row.
 using Xunit;
 

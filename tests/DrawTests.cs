@@ -1,7 +1,7 @@
 using System.Globalization;
 using Xunit;
 
-// Job 7: the draw tool. Cells are selected by clicks in select mode, then the selected nuclides are plotted into
+// The draw tool. Cells are selected by clicks in select mode, then the selected nuclides are plotted into
 // Panel-Draw; a point's value is read back through the tick labels, which sit where their values are plotted.
 public class DrawTests
 {

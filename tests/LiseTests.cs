@@ -1,4 +1,4 @@
-// Job 13: a LISE++ production file is browsed for and loaded; the chart is coloured by production-rate decade (mode
+// A LISE++ production file is browsed for and loaded; the chart is coloured by production-rate decade (mode
 // 1000) with its legend; an exposure time gives expected counts; the storage ring gives revolution times and the
 // sigma-T chart. Cells are found by their place on the map: x = -220 + N (+0.001), y = -10 + Z.
 using System.Globalization;

@@ -1,11 +1,11 @@
-// Job 15: the mobile build (--mobile, a portrait 1080x2340 screen): the portrait panel set, pinch zoom and one-finger
+// The mobile build (--mobile, a portrait 1080x2340 screen): the portrait panel set, pinch zoom and one-finger
 // pan, the portrait mode menu, and the panel sets swapped when the screen turns. The values are those of Data/.
 using Xunit;
 
 public class MobileTests
 {
     [Fact]
-    public void Job15_PortraitPanelPinchSwipeTurnAndPortraitMenu()
+    public void PortraitPanelPinchSwipeTurnAndPortraitMenu()
     {
         var run = Run.Program($"""
             frames 3
@@ -88,7 +88,7 @@ public class MobileTests
         Assert.Contains("(-211.999,-4)", run.Line("NuclideInformation(Clone)"));
     }
 
-    // Job 9 on mobile: the soft keyboard's Done (the end of the edit) sends the search of the picker it was typed in:
+    // The quick search on mobile: the soft keyboard's Done (the end of the edit) sends the search of the picker it was typed in:
     // landscape, then portrait; a name that does not exist shows the error box. 26Al at MaxScale 4 is at (-228,12),
     // 16O (the first O) at (-232,-8).
     [Fact]

@@ -1,4 +1,4 @@
-// Jobs 2, 10 and 11: display modes, legends and filters, theory menu and drip lines, run from the program's start.
+// Display modes, legends and filters, theory menu and drip lines, run from the program's start.
 using System.Globalization;
 using System.Text.RegularExpressions;
 using Xunit;

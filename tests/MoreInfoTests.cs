@@ -1,4 +1,4 @@
-// Jobs 5 and 6: a click on a cell opens the detail panel, a click on its state row opens the "more information" panel
+// A click on a cell opens the detail panel, a click on its state row opens the "more information" panel
 // (Show_MoreInformation.Show_More); a reference there opens the NSR link dialog (Paper_Location → Open_NSR), OK opens
 // the link. The values are those of Data/.
 using Xunit;
@@ -11,7 +11,7 @@ public class MoreInfoTests
     static string Open(int a, int z, string row = "Isomer_Detial") => $"frames 3\nclick {Run.Cell(a, z)}\nclick {row}\n";
 
     [Fact]
-    public void Job5_SecondaryMassShowsReactionConnectedIonReferencesAndEnergies()
+    public void SecondaryMassShowsReactionConnectedIonReferencesAndEnergies()
     {
         var run = Run.Program(Open(13, 7) + "show MoreInformarion");
         Assert.Contains("text \"13N\"", run.Line("Name"));
@@ -26,7 +26,7 @@ public class MoreInfoTests
     }
 
     [Fact]
-    public void Job6_ReferenceShowsItsNsrLinkAndOkOpensIt()
+    public void ReferenceShowsItsNsrLinkAndOkOpensIt()
     {
         var run = Run.Program(Open(13, 7) + "click MoreInformarion/SecondaryReferenceList/Reference1\nshow WebWarning_obj/NNDC-Web\n"
             + "click WebWarning_obj/OK\nshow WebWarning_obj");
@@ -79,9 +79,9 @@ public class MoreInfoTests
         Assert.Contains("SecondaryReferences inactive", run.Out);
     }
 
-    // Job 14: the hand cursor while the pointer is over a reference, the default once it leaves; none on mobile.
+    // The hand cursor while the pointer is over a reference, the default once it leaves; none on mobile.
     [Fact]
-    public void Job14_ReferenceShowsTheHandCursorWhileThePointerIsOverIt()
+    public void ReferenceShowsTheHandCursorWhileThePointerIsOverIt()
     {
         const string hover = "hover {0}/SecondaryReferenceList/SecondaryReferences\nhover {0}/SecondaryReferenceList/SecondaryReferences\nhover {0}/Name";
         var run = Run.Program(Open(13, 7) + string.Format(hover, "MoreInformarion"));

@@ -1,4 +1,4 @@
-// Jobs 12, 14 and 16: the background palette, the notes with the exit dialog and the language switch, and the PNG
+// The background palette, the notes with the exit dialog and the language switch, and the PNG
 // sample, run from the program's start as a user does.
 using Xunit;
 
@@ -14,7 +14,7 @@ public class NotesTests
     }
 
     [Fact]
-    public void Job12_PaletteColoursTheBackdropAndResets()
+    public void PaletteColoursTheBackdropAndResets()
     {
         // Zoomed out, the count of coloured nuclides shows; its text follows BlackGround as the grid lines do.
         var run = Run.Program(string.Join("\n",
@@ -38,7 +38,7 @@ public class NotesTests
     }
 
     [Fact]
-    public void Job14_HelpExitDialogSettingsLanguageAndQuit()
+    public void HelpExitDialogSettingsLanguageAndQuit()
     {
         var run = Run.Program(string.Join("\n",
             "key H", "show Obj_Help_Note/Panel", "key H", "show Obj_Help_Note/Panel",
@@ -85,7 +85,7 @@ public class NotesTests
     }
 
     [Fact]
-    public void Job16_PngOpensIntoTheRawImage_CancelledDialogChangesNothing()
+    public void PngOpensIntoTheRawImage_CancelledDialogChangesNothing()
     {
         var run = Run.Program(string.Join("\n",
             "click OpenFileImage/Open_PNG", "show OpenFileImage/RawImage",

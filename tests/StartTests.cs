@@ -1,7 +1,7 @@
 using System.Globalization;
 using Xunit;
 
-// Job 1: the start loads the tables and builds the chart.
+// The start loads the tables and builds the chart.
 public class StartTests
 {
     // (N, Z) of every ground state in the AME table: A in cols 0-2, Z in cols 4-6, level 0 in col 7.

@@ -1,4 +1,4 @@
-// Jobs 8 and 9: moving and zooming the chart with the labels of the cells in view, and the quick search with the
+// Moving and zooming the chart with the labels of the cells in view, and the quick search with the
 // periodic-table picker. The map root stands at (-200, 0) and a cell's local place is (N - 20, Z - 10) times the zoom;
 // the camera starts at (-210, 0), over 20Ne (N = 10, Z = 10).
 using System.Globalization;
