@@ -1,4 +1,4 @@
-// The Webview API (002_UnityEngine) hands its queued calls to the OpenHarmony web side
+// The Webview API (src/UnityEngine) hands its queued calls to the OpenHarmony web side
 // (the stand-in in stubs/OpenHarmony) in queue order, only once the page has reported Loaded; the
 // page's events reach the view's handlers, and a load the web side skips rolls the navigation back.
 // Runs the example examples/WebviewExample as a separate process (Webview keeps its views in
