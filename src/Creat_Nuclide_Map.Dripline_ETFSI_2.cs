@@ -180,12 +180,12 @@ public void Dripline_ETFSI_2()
 
           // Walker state. x is the direction: 2, 3 or 4, and 0 while no start cell has been found.
           // A and N are the current cell (Z, N). y and z are the Z and N of the start tile,
-          // position is that tile's location, and MMMMM is the next point index. Every point is
+          // position is that tile's location, and Point_Index is the next point index. Every point is
           // placed relative to the start tile: (N - z)*X_step across, (Z - y)*Y_step up, plus or
           // minus half a step for the cell corners. Example: X_step = Y_step = 1, start tile at
           // (0,0) with y=8 and z=10. The upper-left corner of cell Z=9, N=10 is then (-0.5, 1.5).
           int x,y,z,A,N;
-          int MMMMM=0;
+          int Point_Index=0;
           x=0;
           y=0;
           z=0;
@@ -234,14 +234,14 @@ public void Dripline_ETFSI_2()
                                 // lower-left and upper-left corners of the start cell. The line
                                 // therefore starts up the left edge of the first unbound cell,
                                 // with bound cells to its left.
-                                lineRenderer.SetPosition(MMMMM, newPoint1);
-                                MMMMM+=1;
+                                lineRenderer.SetPosition(Point_Index, newPoint1);
+                                Point_Index+=1;
 
                                 newPoint1.x = position.x - 0.5f*X_step;
                                 newPoint1.y = position.y + 0.5f*Y_step;
                                 newPoint1.z = position.z;
-                                lineRenderer.SetPosition(MMMMM, newPoint1);
-                                MMMMM+=1;
+                                lineRenderer.SetPosition(Point_Index, newPoint1);
+                                Point_Index+=1;
 
                                 IS_break = true;
  
@@ -280,11 +280,11 @@ public void Dripline_ETFSI_2()
                         newPoint1.y = position.y + (AA-y)*Y_step+0.5f*Y_step;
                         newPoint1.z = position.z;
 
-                        // positionCount grows by one before each SetPosition, so index MMMMM is
+                        // positionCount grows by one before each SetPosition, so index Point_Index is
                         // always inside the position array.
-                        lineRenderer.positionCount = MMMMM + 1;
-                        lineRenderer.SetPosition(MMMMM, newPoint1);
-                        MMMMM+=1;
+                        lineRenderer.positionCount = Point_Index + 1;
+                        lineRenderer.SetPosition(Point_Index, newPoint1);
+                        Point_Index+=1;
 
                         A=AA;
                         N=NN;
@@ -303,9 +303,9 @@ public void Dripline_ETFSI_2()
                         newPoint1.y = position.y + (AA-y)*Y_step+0.5f*Y_step;
                         newPoint1.z = position.z;
 
-                        lineRenderer.positionCount = MMMMM + 1;
-                        lineRenderer.SetPosition(MMMMM, newPoint1);
-                        MMMMM+=1;
+                        lineRenderer.positionCount = Point_Index + 1;
+                        lineRenderer.SetPosition(Point_Index, newPoint1);
+                        Point_Index+=1;
 
                         A=AA;
                         N=NN;
@@ -330,9 +330,9 @@ public void Dripline_ETFSI_2()
                         newPoint1.y = position.y + (AA-y)*Y_step+0.5f*Y_step;
                         newPoint1.z = position.z;
 
-                        lineRenderer.positionCount = MMMMM + 1;
-                        lineRenderer.SetPosition(MMMMM, newPoint1);
-                        MMMMM+=1;
+                        lineRenderer.positionCount = Point_Index + 1;
+                        lineRenderer.SetPosition(Point_Index, newPoint1);
+                        Point_Index+=1;
 
                         A=AA;
                         N=NN;
@@ -356,9 +356,9 @@ public void Dripline_ETFSI_2()
                             newPoint1.y = position.y + (AA-y)*Y_step+0.5f*Y_step;
                             newPoint1.z = position.z;
 
-                            lineRenderer.positionCount = MMMMM + 1;
-                            lineRenderer.SetPosition(MMMMM, newPoint1);
-                            MMMMM+=1;
+                            lineRenderer.positionCount = Point_Index + 1;
+                            lineRenderer.SetPosition(Point_Index, newPoint1);
+                            Point_Index+=1;
 
                             A=AA;
                             N=NN;
@@ -374,9 +374,9 @@ public void Dripline_ETFSI_2()
                             newPoint1.y = position.y + (AA-y)*Y_step-0.5f*Y_step;
                             newPoint1.z = position.z;
 
-                            lineRenderer.positionCount = MMMMM + 1;
-                            lineRenderer.SetPosition(MMMMM, newPoint1);
-                            MMMMM+=1;
+                            lineRenderer.positionCount = Point_Index + 1;
+                            lineRenderer.SetPosition(Point_Index, newPoint1);
+                            Point_Index+=1;
                             
                             A=AA;
                             N=NN;
@@ -404,9 +404,9 @@ public void Dripline_ETFSI_2()
                             newPoint1.y = position.y + (AA-y)*Y_step-0.5f*Y_step;
                             newPoint1.z = position.z;
 
-                            lineRenderer.positionCount = MMMMM + 1;
-                            lineRenderer.SetPosition(MMMMM, newPoint1);
-                            MMMMM+=1;
+                            lineRenderer.positionCount = Point_Index + 1;
+                            lineRenderer.SetPosition(Point_Index, newPoint1);
+                            Point_Index+=1;
 
                             A=AA;
                             N=NN;
@@ -431,17 +431,17 @@ public void Dripline_ETFSI_2()
                             newPoint1.y = position.y + (AA-y)*Y_step-0.5f*Y_step;
                             newPoint1.z = position.z;
 
-                            lineRenderer.positionCount = MMMMM + 1;
-                            lineRenderer.SetPosition(MMMMM, newPoint1);
-                            MMMMM+=1;
+                            lineRenderer.positionCount = Point_Index + 1;
+                            lineRenderer.SetPosition(Point_Index, newPoint1);
+                            Point_Index+=1;
 
                             newPoint1.x = position.x + (NN-z)*X_step-0.5f*X_step;
                             newPoint1.y = position.y + (AA-y)*Y_step+0.5f*Y_step;
                             newPoint1.z = position.z;
 
-                            lineRenderer.positionCount = MMMMM + 1;
-                            lineRenderer.SetPosition(MMMMM, newPoint1);
-                            MMMMM+=1;
+                            lineRenderer.positionCount = Point_Index + 1;
+                            lineRenderer.SetPosition(Point_Index, newPoint1);
+                            Point_Index+=1;
 
                             A=AA;
                             N=NN;
@@ -497,7 +497,7 @@ public void Dripline_ETFSI_2()
 
           // Full state reset. The search and walk below repeat the Sn ones, with S2 now holding
           // S2n and the start N beginning at 12.
-          MMMMM=0;
+          Point_Index=0;
           x=0;
           y=0;
           z=0;
@@ -536,14 +536,14 @@ public void Dripline_ETFSI_2()
                                 newPoint1.x = position.x - 0.5f*X_step;
                                 newPoint1.y = position.y - 0.5f*Y_step;
                                 newPoint1.z = position.z;
-                                lineRenderer1.SetPosition(MMMMM, newPoint1);
-                                MMMMM+=1;
+                                lineRenderer1.SetPosition(Point_Index, newPoint1);
+                                Point_Index+=1;
 
                                 newPoint1.x = position.x - 0.5f*X_step;
                                 newPoint1.y = position.y + 0.5f*Y_step;
                                 newPoint1.z = position.z;
-                                lineRenderer1.SetPosition(MMMMM, newPoint1);
-                                MMMMM+=1;
+                                lineRenderer1.SetPosition(Point_Index, newPoint1);
+                                Point_Index+=1;
 
                                 IS_break = true;
  
@@ -576,9 +576,9 @@ public void Dripline_ETFSI_2()
                         newPoint1.z = position.z;
                         
 
-                        lineRenderer1.positionCount = MMMMM + 1;
-                        lineRenderer1.SetPosition(MMMMM, newPoint1);
-                        MMMMM+=1;
+                        lineRenderer1.positionCount = Point_Index + 1;
+                        lineRenderer1.SetPosition(Point_Index, newPoint1);
+                        Point_Index+=1;
 
                         A=AA;
                         N=NN;
@@ -595,9 +595,9 @@ public void Dripline_ETFSI_2()
                         newPoint1.y = position.y + (AA-y)*Y_step+0.5f*Y_step;
                         newPoint1.z = position.z;
 
-                        lineRenderer1.positionCount = MMMMM + 1;
-                        lineRenderer1.SetPosition(MMMMM, newPoint1);
-                        MMMMM+=1;
+                        lineRenderer1.positionCount = Point_Index + 1;
+                        lineRenderer1.SetPosition(Point_Index, newPoint1);
+                        Point_Index+=1;
 
                         A=AA;
                         N=NN;
@@ -620,9 +620,9 @@ public void Dripline_ETFSI_2()
                         newPoint1.z = position.z;
 
 
-                        lineRenderer1.positionCount = MMMMM + 1;
-                        lineRenderer1.SetPosition(MMMMM, newPoint1);
-                        MMMMM+=1;
+                        lineRenderer1.positionCount = Point_Index + 1;
+                        lineRenderer1.SetPosition(Point_Index, newPoint1);
+                        Point_Index+=1;
 
                         A=AA;
                         N=NN;
@@ -643,9 +643,9 @@ public void Dripline_ETFSI_2()
                             newPoint1.z = position.z;
 
 
-                            lineRenderer1.positionCount = MMMMM + 1;
-                            lineRenderer1.SetPosition(MMMMM, newPoint1);
-                            MMMMM+=1;
+                            lineRenderer1.positionCount = Point_Index + 1;
+                            lineRenderer1.SetPosition(Point_Index, newPoint1);
+                            Point_Index+=1;
 
                             A=AA;
                             N=NN;
@@ -662,9 +662,9 @@ public void Dripline_ETFSI_2()
                             newPoint1.z = position.z;
 
 
-                            lineRenderer1.positionCount = MMMMM + 1;
-                            lineRenderer1.SetPosition(MMMMM, newPoint1);
-                            MMMMM+=1;
+                            lineRenderer1.positionCount = Point_Index + 1;
+                            lineRenderer1.SetPosition(Point_Index, newPoint1);
+                            Point_Index+=1;
                             
                             A=AA;
                             N=NN;
@@ -691,9 +691,9 @@ public void Dripline_ETFSI_2()
                             newPoint1.z = position.z;
 
 
-                            lineRenderer1.positionCount = MMMMM + 1;
-                            lineRenderer1.SetPosition(MMMMM, newPoint1);
-                            MMMMM+=1;
+                            lineRenderer1.positionCount = Point_Index + 1;
+                            lineRenderer1.SetPosition(Point_Index, newPoint1);
+                            Point_Index+=1;
 
                             A=AA;
                             N=NN;
@@ -715,18 +715,18 @@ public void Dripline_ETFSI_2()
                             newPoint1.z = position.z;
 
 
-                            lineRenderer1.positionCount = MMMMM + 1;
-                            lineRenderer1.SetPosition(MMMMM, newPoint1);
-                            MMMMM+=1;
+                            lineRenderer1.positionCount = Point_Index + 1;
+                            lineRenderer1.SetPosition(Point_Index, newPoint1);
+                            Point_Index+=1;
 
                             newPoint1.x = position.x + (NN-z)*X_step-0.5f*X_step;
                             newPoint1.y = position.y + (AA-y)*Y_step+0.5f*Y_step;
                             newPoint1.z = position.z;
 
 
-                            lineRenderer1.positionCount = MMMMM + 1;
-                            lineRenderer1.SetPosition(MMMMM, newPoint1);
-                            MMMMM+=1;
+                            lineRenderer1.positionCount = Point_Index + 1;
+                            lineRenderer1.SetPosition(Point_Index, newPoint1);
+                            Point_Index+=1;
 
                             A=AA;
                             N=NN;
@@ -781,7 +781,7 @@ public void Dripline_ETFSI_2()
 
           // Only the point index is reset here. x, y, z, A, N and position keep the values left by
           // the S2n walk unless a start cell is found below.
-          MMMMM=0;
+          Point_Index=0;
 
           // Start cell: for each N in 0..29, the lowest Z in 9..29 that has a mass and is
           // proton-unbound. The first N whose candidate has a matching tile wins.
@@ -818,14 +818,14 @@ public void Dripline_ETFSI_2()
                                 // Lower-left, then lower-right corner: this line starts right
                                 // along the bottom edge of the first unbound cell, with bound
                                 // cells below it.
-                                lineRenderer2.SetPosition(MMMMM, newPoint1);
-                                MMMMM+=1;
+                                lineRenderer2.SetPosition(Point_Index, newPoint1);
+                                Point_Index+=1;
 
                                 newPoint1.x = position.x + 0.5f*X_step;
                                 newPoint1.y = position.y - 0.5f*Y_step;
                                 newPoint1.z = position.z;
-                                lineRenderer2.SetPosition(MMMMM, newPoint1);
-                                MMMMM+=1;
+                                lineRenderer2.SetPosition(Point_Index, newPoint1);
+                                Point_Index+=1;
 
                                 IS_break = true;
  
@@ -864,9 +864,9 @@ public void Dripline_ETFSI_2()
                         newPoint1.y = position.y + (AA-y)*Y_step-0.5f*Y_step;
                         newPoint1.z = position.z;
 
-                        lineRenderer2.positionCount = MMMMM + 1;
-                        lineRenderer2.SetPosition(MMMMM, newPoint1);
-                        MMMMM+=1;
+                        lineRenderer2.positionCount = Point_Index + 1;
+                        lineRenderer2.SetPosition(Point_Index, newPoint1);
+                        Point_Index+=1;
 
                         A=AA;
                         N=NN;
@@ -886,9 +886,9 @@ public void Dripline_ETFSI_2()
                         newPoint1.y = position.y + (AA-y)*Y_step+0.5f*Y_step;
                         newPoint1.z = position.z;
 
-                        lineRenderer2.positionCount = MMMMM + 1;
-                        lineRenderer2.SetPosition(MMMMM, newPoint1);
-                        MMMMM+=1;
+                        lineRenderer2.positionCount = Point_Index + 1;
+                        lineRenderer2.SetPosition(Point_Index, newPoint1);
+                        Point_Index+=1;
 
                         A=AA;
                         N=NN;
@@ -911,9 +911,9 @@ public void Dripline_ETFSI_2()
                         newPoint1.y = position.y + (AA-y)*Y_step-0.5f*Y_step;
                         newPoint1.z = position.z;
 
-                        lineRenderer2.positionCount = MMMMM + 1;
-                        lineRenderer2.SetPosition(MMMMM, newPoint1);
-                        MMMMM+=1;
+                        lineRenderer2.positionCount = Point_Index + 1;
+                        lineRenderer2.SetPosition(Point_Index, newPoint1);
+                        Point_Index+=1;
 
                         A=AA;
                         N=NN;
@@ -936,9 +936,9 @@ public void Dripline_ETFSI_2()
                             newPoint1.y = position.y + (AA-y)*Y_step+0.5f*Y_step;
                             newPoint1.z = position.z;
 
-                            lineRenderer2.positionCount = MMMMM + 1;
-                            lineRenderer2.SetPosition(MMMMM, newPoint1);
-                            MMMMM+=1;
+                            lineRenderer2.positionCount = Point_Index + 1;
+                            lineRenderer2.SetPosition(Point_Index, newPoint1);
+                            Point_Index+=1;
 
                             A=AA;
                             N=NN;
@@ -956,9 +956,9 @@ public void Dripline_ETFSI_2()
                             newPoint1.z = position.z;
 
 
-                            lineRenderer2.positionCount = MMMMM + 1;
-                            lineRenderer2.SetPosition(MMMMM, newPoint1);
-                            MMMMM+=1;
+                            lineRenderer2.positionCount = Point_Index + 1;
+                            lineRenderer2.SetPosition(Point_Index, newPoint1);
+                            Point_Index+=1;
                             
 
                             A=AA;
@@ -988,9 +988,9 @@ public void Dripline_ETFSI_2()
                             newPoint1.y = position.y + (AA-y)*Y_step+0.5f*Y_step;
                             newPoint1.z = position.z;
 
-                            lineRenderer2.positionCount = MMMMM + 1;
-                            lineRenderer2.SetPosition(MMMMM, newPoint1);
-                            MMMMM+=1;
+                            lineRenderer2.positionCount = Point_Index + 1;
+                            lineRenderer2.SetPosition(Point_Index, newPoint1);
+                            Point_Index+=1;
 
                             A=AA;
                             N=NN;
@@ -1014,17 +1014,17 @@ public void Dripline_ETFSI_2()
                             newPoint1.y = position.y + (AA-y)*Y_step-0.5f*Y_step;
                             newPoint1.z = position.z;
 
-                            lineRenderer2.positionCount = MMMMM + 1;
-                            lineRenderer2.SetPosition(MMMMM, newPoint1);
-                            MMMMM+=1;
+                            lineRenderer2.positionCount = Point_Index + 1;
+                            lineRenderer2.SetPosition(Point_Index, newPoint1);
+                            Point_Index+=1;
 
                             newPoint1.x = position.x + (NN-z)*X_step+0.5f*X_step;
                             newPoint1.y = position.y + (AA-y)*Y_step-0.5f*Y_step;
                             newPoint1.z = position.z;
 
-                            lineRenderer2.positionCount = MMMMM + 1;
-                            lineRenderer2.SetPosition(MMMMM, newPoint1);
-                            MMMMM+=1;
+                            lineRenderer2.positionCount = Point_Index + 1;
+                            lineRenderer2.SetPosition(Point_Index, newPoint1);
+                            Point_Index+=1;
 
                             A=AA;
                             N=NN;
@@ -1077,7 +1077,7 @@ public void Dripline_ETFSI_2()
 
           // As in the Sp section, only the point index resets. The start search begins Z at 12,
           // and the walk below repeats the Sp walk with S2 holding S2p.
-          MMMMM=0;
+          Point_Index=0;
 
           for(int k=0; k<30; k++)
           {
@@ -1109,14 +1109,14 @@ public void Dripline_ETFSI_2()
                                 newPoint1.x = position.x - 0.5f*X_step;
                                 newPoint1.y = position.y - 0.5f*Y_step;
                                 newPoint1.z = position.z;
-                                lineRenderer3.SetPosition(MMMMM, newPoint1);
-                                MMMMM+=1;
+                                lineRenderer3.SetPosition(Point_Index, newPoint1);
+                                Point_Index+=1;
 
                                 newPoint1.x = position.x + 0.5f*X_step;
                                 newPoint1.y = position.y - 0.5f*Y_step;
                                 newPoint1.z = position.z;
-                                lineRenderer3.SetPosition(MMMMM, newPoint1);
-                                MMMMM+=1;
+                                lineRenderer3.SetPosition(Point_Index, newPoint1);
+                                Point_Index+=1;
 
                                 IS_break = true;
  
@@ -1149,9 +1149,9 @@ public void Dripline_ETFSI_2()
                         newPoint1.y = position.y + (AA-y)*Y_step-0.5f*Y_step;
                         newPoint1.z = position.z;
 
-                        lineRenderer3.positionCount = MMMMM + 1;
-                        lineRenderer3.SetPosition(MMMMM, newPoint1);
-                        MMMMM+=1;
+                        lineRenderer3.positionCount = Point_Index + 1;
+                        lineRenderer3.SetPosition(Point_Index, newPoint1);
+                        Point_Index+=1;
 
                         A=AA;
                         N=NN;
@@ -1169,9 +1169,9 @@ public void Dripline_ETFSI_2()
                         newPoint1.y = position.y + (AA-y)*Y_step+0.5f*Y_step;
                         newPoint1.z = position.z;
 
-                        lineRenderer3.positionCount = MMMMM + 1;
-                        lineRenderer3.SetPosition(MMMMM, newPoint1);
-                        MMMMM+=1;
+                        lineRenderer3.positionCount = Point_Index + 1;
+                        lineRenderer3.SetPosition(Point_Index, newPoint1);
+                        Point_Index+=1;
 
                         A=AA;
                         N=NN;
@@ -1192,9 +1192,9 @@ public void Dripline_ETFSI_2()
                         newPoint1.y = position.y + (AA-y)*Y_step-0.5f*Y_step;
                         newPoint1.z = position.z;
 
-                        lineRenderer3.positionCount = MMMMM + 1;
-                        lineRenderer3.SetPosition(MMMMM, newPoint1);
-                        MMMMM+=1;
+                        lineRenderer3.positionCount = Point_Index + 1;
+                        lineRenderer3.SetPosition(Point_Index, newPoint1);
+                        Point_Index+=1;
 
                         A=AA;
                         N=NN;
@@ -1213,9 +1213,9 @@ public void Dripline_ETFSI_2()
                             newPoint1.y = position.y + (AA-y)*Y_step+0.5f*Y_step;
                             newPoint1.z = position.z;
 
-                            lineRenderer3.positionCount = MMMMM + 1;
-                            lineRenderer3.SetPosition(MMMMM, newPoint1);
-                            MMMMM+=1;
+                            lineRenderer3.positionCount = Point_Index + 1;
+                            lineRenderer3.SetPosition(Point_Index, newPoint1);
+                            Point_Index+=1;
 
                             A=AA;
                             N=NN;
@@ -1233,9 +1233,9 @@ public void Dripline_ETFSI_2()
                             newPoint1.z = position.z;
 
 
-                            lineRenderer3.positionCount = MMMMM + 1;
-                            lineRenderer3.SetPosition(MMMMM, newPoint1);
-                            MMMMM+=1;
+                            lineRenderer3.positionCount = Point_Index + 1;
+                            lineRenderer3.SetPosition(Point_Index, newPoint1);
+                            Point_Index+=1;
                             
 
                             A=AA;
@@ -1263,9 +1263,9 @@ public void Dripline_ETFSI_2()
                             newPoint1.y = position.y + (AA-y)*Y_step+0.5f*Y_step;
                             newPoint1.z = position.z;
 
-                            lineRenderer3.positionCount = MMMMM + 1;
-                            lineRenderer3.SetPosition(MMMMM, newPoint1);
-                            MMMMM+=1;
+                            lineRenderer3.positionCount = Point_Index + 1;
+                            lineRenderer3.SetPosition(Point_Index, newPoint1);
+                            Point_Index+=1;
 
                             A=AA;
                             N=NN;
@@ -1285,17 +1285,17 @@ public void Dripline_ETFSI_2()
                             newPoint1.y = position.y + (AA-y)*Y_step-0.5f*Y_step;
                             newPoint1.z = position.z;
 
-                            lineRenderer3.positionCount = MMMMM + 1;
-                            lineRenderer3.SetPosition(MMMMM, newPoint1);
-                            MMMMM+=1;
+                            lineRenderer3.positionCount = Point_Index + 1;
+                            lineRenderer3.SetPosition(Point_Index, newPoint1);
+                            Point_Index+=1;
 
                             newPoint1.x = position.x + (NN-z)*X_step+0.5f*X_step;
                             newPoint1.y = position.y + (AA-y)*Y_step-0.5f*Y_step;
                             newPoint1.z = -0.3f;
 
-                            lineRenderer3.positionCount = MMMMM + 1;
-                            lineRenderer3.SetPosition(MMMMM, newPoint1);
-                            MMMMM+=1;
+                            lineRenderer3.positionCount = Point_Index + 1;
+                            lineRenderer3.SetPosition(Point_Index, newPoint1);
+                            Point_Index+=1;
 
                             A=AA;
                             N=NN;

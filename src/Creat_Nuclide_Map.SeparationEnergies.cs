@@ -24,12 +24,9 @@ public partial class Creat_Nuclide_Map : MonoBehaviour
             int j = 0;
             if (j < a.Length)
             {
-                bool iiiii = false;
                 // A line whose first character is '1' is skipped entirely and does not update the
                 // carried value.
                 if (a[j] == '1')
-                    iiiii = true;
-                if (iiiii)
                     continue;
 
                 string str_n = objInfoArray[i].Substring(0 + 1, 3).Trim();
@@ -174,10 +171,7 @@ public partial class Creat_Nuclide_Map : MonoBehaviour
 
                 int nn = 0;
 
-                bool iiiii = false;
                 if (a[j] == '1')
-                    iiiii = true;
-                if (iiiii)
                     continue;
 
 
@@ -316,7 +310,7 @@ public partial class Creat_Nuclide_Map : MonoBehaviour
                             // Characters are copied only once the first nonzero digit has been
                             // seen. After that '.' is never copied, so "   0.35 " gives "35" and "
                             // 12.50" gives "1250".
-                            bool vvv = false;
+                            bool Nonzero_Seen = false;
 
                             for (int h = j; h < j + 8; h++)
                             {
@@ -338,8 +332,8 @@ public partial class Creat_Nuclide_Map : MonoBehaviour
                                     a[h] == '8' ||
                                     a[h] == '9')
                                 {
-                                    if (!vvv)
-                                        vvv = true;
+                                    if (!Nonzero_Seen)
+                                        Nonzero_Seen = true;
                                 }
                                 if ((a[h] == '0' ||
                                         a[h] == '1' ||
@@ -352,7 +346,7 @@ public partial class Creat_Nuclide_Map : MonoBehaviour
                                         a[h] == '8' ||
                                         a[h] == '9' ||
                                         a[h] == '#' ||
-                                        a[h] == '-') && vvv)
+                                        a[h] == '-') && Nonzero_Seen)
                                 {
                                     a_1[nn] = a[h];
                                     nn++;
@@ -361,7 +355,7 @@ public partial class Creat_Nuclide_Map : MonoBehaviour
 
                             // If the uncertainty has no nonzero digit, "0" is written, giving
                             // "(0)" rather than "()".
-                            if (!vvv)
+                            if (!Nonzero_Seen)
                             {
                                 a_1[nn] = '0';
                                 nn++;

@@ -179,11 +179,11 @@ public partial class Creat_Nuclide_Map : MonoBehaviour
                 {
                     // A '#' marks an estimated value. It is stripped before parsing and sets
                     // Extrapolated, while Mass keeps the text with the '#'.
-                    string XXX = S_Mass.Replace("#", "");
-                    double.TryParse(XXX, out AME_Data[i].double_Mass);
+                    string S_Mass_Plain = S_Mass.Replace("#", "");
+                    double.TryParse(S_Mass_Plain, out AME_Data[i].double_Mass);
                     AME_Data[i].Mass = S_Mass;
 
-                    if (XXX.Length < S_Mass.Length)
+                    if (S_Mass_Plain.Length < S_Mass.Length)
                     {
                         AME_Data[i].Extrapolated = true;
                     }
@@ -191,7 +191,7 @@ public partial class Creat_Nuclide_Map : MonoBehaviour
 
                 if (S_Mass_Error.Length > 0)
                 {
-                    string XXX = S_Mass_Error.Replace("#", "");
+                    string S_Mass_Error_Plain = S_Mass_Error.Replace("#", "");
                     // The error is shown as last digits. Dots are dropped and leading zeros
                     // trimmed, so "0.0045" becomes "45" and Mass_dMass reads "12.3456(45)". A '#'
                     // stays in the shown digits.
@@ -199,7 +199,7 @@ public partial class Creat_Nuclide_Map : MonoBehaviour
                     AME_Data[i].dMass = Yparse;
                     AME_Data[i].Mass_dMass = S_Mass + "(" + Yparse + ")";
                     AME_Data[i].dMass_Length = Yparse.Length;                   
-                    double.TryParse(XXX, out AME_Data[i].double_MassError);
+                    double.TryParse(S_Mass_Error_Plain, out AME_Data[i].double_MassError);
                 }
                 //Excitation_Energy
                 int begin_Ex = 42;

@@ -482,16 +482,16 @@ public class Show_MoreInformation : MonoBehaviour
                                         Number_of_DeviceSource += 1;
                                         Number_cook_mZ = 22;
 
-                                        // newnewnew keeps columns 22-27 as the reference key. It
+                                        // Reference_Key keeps columns 22-27 as the reference key. It
                                         // is the identity used for duplicate checks when
                                         // references are recorded.
-                                        char[] newnewnew = new char[10];
+                                        char[] Reference_Key = new char[10];
                                         C_Have_Cook_mZ = new char[10];
                                         Number_mZ = 0;
                                         for (int n = Number_cook_mZ; n < Number_cook_mZ + 6 && n < SS_C.Length; n++)
                                         {
 
-                                            newnewnew[Number_mZ] = SS_C[n];
+                                            Reference_Key[Number_mZ] = SS_C[n];
 
                                             C_Have_Cook_mZ[Number_mZ] = SS_C[n];
                                             Number_mZ++;
@@ -713,7 +713,7 @@ public class Show_MoreInformation : MonoBehaviour
                                                 char[] nnd = new char[2];
                                                 int didiaoshu = 0;
                                                 bool nndis = false;
-                                                char[] nnn = new char[1];
+                                                char[] Isomer_Letter = new char[1];
                                                 for (int i = mIshu; i < Number_mZ; i++)
                                                 {
                                                     if (C_Have_Cook_mZ[i] <= '9' && C_Have_Cook_mZ[i] >= '0')
@@ -724,7 +724,7 @@ public class Show_MoreInformation : MonoBehaviour
                                                     if ((C_Have_Cook_mZ[i] <= 'Z' && C_Have_Cook_mZ[i] >= 'A' && didiaoshu == 2) || (C_Have_Cook_mZ[i] <= 'z' && C_Have_Cook_mZ[i] >= 'a') && didiaoshu == 2)
                                                     {
                                                         nndis = true;
-                                                        nnn[0] = C_Have_Cook_mZ[i];
+                                                        Isomer_Letter[0] = C_Have_Cook_mZ[i];
                                                         didiaoshu += 1;
                                                     }
                                                     if ((C_Have_Cook_mZ[i] <= 'Z' && C_Have_Cook_mZ[i] >= 'A' && didiaoshu < 2) || ((C_Have_Cook_mZ[i] <= 'z' && C_Have_Cook_mZ[i] >= 'a') && didiaoshu < 2))
@@ -743,7 +743,7 @@ public class Show_MoreInformation : MonoBehaviour
 
                                                 string name_a = new string(nnd);
 
-                                                string name_am = new string(nnn);
+                                                string name_am = new string(Isomer_Letter);
                                                 if (nnd[0] == 'B' || nnd[0] == 'C' || nnd[0] == 'N' || nnd[0] == 'O' || nnd[0] == 'F' || nnd[0] == 'P' || nnd[0] == 'S'
                                                     || nnd[0] == 'K' || nnd[0] == 'V' || nnd[0] == 'Y' || nnd[0] == 'I' || nnd[0] == 'W' || nnd[0] == 'U')
                                                 {
@@ -752,7 +752,7 @@ public class Show_MoreInformation : MonoBehaviour
                                                         char[] newname = new char[1];
                                                         char[] newname_m = new char[1];
                                                         newname[0] = nnd[0];
-                                                        newname_m[0] = nnn[0];
+                                                        newname_m[0] = Isomer_Letter[0];
                                                         nndis = true;
                                                         name_a = new string(newname);
                                                         name_am = new string(newname_m);
@@ -846,7 +846,7 @@ public class Show_MoreInformation : MonoBehaviour
                                                     for (int i = 0; i < Creat_Nuclide_Map.AME_Data[Find_AME_Location].Data_source_nsr_Number; i++)
                                                     {
 
-                                                        if (string.Compare(new string(newnewnew), Creat_Nuclide_Map.AME_Data[Find_AME_Location].Data_source_nsr[i]) == 0)
+                                                        if (string.Compare(new string(Reference_Key), Creat_Nuclide_Map.AME_Data[Find_AME_Location].Data_source_nsr[i]) == 0)
                                                         {
                                                             is_hav = true;
                                                         }
@@ -862,7 +862,7 @@ public class Show_MoreInformation : MonoBehaviour
                                                             Creat_Nuclide_Map.AME_Data[Find_AME_Location].Data_source_Value[Creat_Nuclide_Map.AME_Data[Find_AME_Location].Data_source_nsr_Number]
                                                             = new string(Degven);
                                                             Creat_Nuclide_Map.AME_Data[Find_AME_Location].Data_source_nsr[Creat_Nuclide_Map.AME_Data[Find_AME_Location].Data_source_nsr_Number]
-                                                            = new string(newnewnew);
+                                                            = new string(Reference_Key);
                                                             Creat_Nuclide_Map.AME_Data[Find_AME_Location].Data_source_nsr_Number += 1;
                                                         }
                                                     }
@@ -880,7 +880,7 @@ public class Show_MoreInformation : MonoBehaviour
                                                     for (int i = 0; i < Creat_Nuclide_Map.AME_Data[Find_AME_Location].Data_source_nsr_Number; i++)
                                                     {
 
-                                                        if (string.Compare(new string(newnewnew), Creat_Nuclide_Map.AME_Data[Find_AME_Location].Data_source_nsr[i]) == 0)
+                                                        if (string.Compare(new string(Reference_Key), Creat_Nuclide_Map.AME_Data[Find_AME_Location].Data_source_nsr[i]) == 0)
                                                         {
                                                             is_hav = true;
                                                         }
@@ -896,7 +896,7 @@ public class Show_MoreInformation : MonoBehaviour
 
 
                                                             Creat_Nuclide_Map.AME_Data[Find_AME_Location].Data_source_nsr[Creat_Nuclide_Map.AME_Data[Find_AME_Location].Data_source_nsr_Number]
-                                                            = new string(newnewnew);
+                                                            = new string(Reference_Key);
 
                                                             Creat_Nuclide_Map.AME_Data[Find_AME_Location].Data_source_nsr_Number += 1;
                                                         }
@@ -1034,7 +1034,7 @@ public class Show_MoreInformation : MonoBehaviour
                                                     char[] nnd = new char[2];
                                                     int didiaoshu = 0;
                                                     bool nndis = false;
-                                                    char[] nnn = new char[1];
+                                                    char[] Isomer_Letter = new char[1];
                                                     int Start_Second = blankLineNumber;
                                                     if (Is_Second_Blank == true)
                                                     {
@@ -1051,7 +1051,7 @@ public class Show_MoreInformation : MonoBehaviour
                                                         {
                                                             Find_Is_have_Z_Blank_line = true;
                                                             nndis = true;
-                                                            nnn[0] = C_Have_Cook_mZ[i];
+                                                            Isomer_Letter[0] = C_Have_Cook_mZ[i];
                                                             didiaoshu += 1;
                                                         }
                                                         if ((C_Have_Cook_mZ[i] <= 'Z' && C_Have_Cook_mZ[i] >= 'A' && didiaoshu < 2) || ((C_Have_Cook_mZ[i] <= 'z' && C_Have_Cook_mZ[i] >= 'a') && didiaoshu < 2))
@@ -1068,7 +1068,7 @@ public class Show_MoreInformation : MonoBehaviour
                                                     }
 
                                                     string name_a = new string(nnd);
-                                                    string name_am = new string(nnn);
+                                                    string name_am = new string(Isomer_Letter);
                                                     if (nnd[0] == 'B' || nnd[0] == 'C' || nnd[0] == 'N' || nnd[0] == 'O' || nnd[0] == 'F' || nnd[0] == 'P' || nnd[0] == 'S'
                                                         || nnd[0] == 'K' || nnd[0] == 'V' || nnd[0] == 'Y' || nnd[0] == 'I' || nnd[0] == 'W' || nnd[0] == 'U')
                                                     {
@@ -1077,7 +1077,7 @@ public class Show_MoreInformation : MonoBehaviour
                                                             char[] newname = new char[1];
                                                             char[] newname_m = new char[1];
                                                             newname[0] = nnd[0];
-                                                            newname_m[0] = nnn[0];
+                                                            newname_m[0] = Isomer_Letter[0];
                                                             nndis = true;
                                                             name_a = new string(newname);
                                                             name_am = new string(newname_m);
@@ -1461,7 +1461,7 @@ public class Show_MoreInformation : MonoBehaviour
                                                         for (int i = 0; i < Creat_Nuclide_Map.AME_Data[Find_AME_Location].Data_source_nsr_Number; i++)
                                                         {
 
-                                                            if (string.Compare(new string(newnewnew), Creat_Nuclide_Map.AME_Data[Find_AME_Location].Data_source_nsr[i]) == 0)
+                                                            if (string.Compare(new string(Reference_Key), Creat_Nuclide_Map.AME_Data[Find_AME_Location].Data_source_nsr[i]) == 0)
                                                             {
                                                                 is_hav = true;
                                                             }
@@ -1474,7 +1474,7 @@ public class Show_MoreInformation : MonoBehaviour
                                                                 Creat_Nuclide_Map.AME_Data[Find_AME_Location].Data_source_Value[Creat_Nuclide_Map.AME_Data[Find_AME_Location].Data_source_nsr_Number]
                                                                 = new string(Degven);
                                                                 Creat_Nuclide_Map.AME_Data[Find_AME_Location].Data_source_nsr[Creat_Nuclide_Map.AME_Data[Find_AME_Location].Data_source_nsr_Number]
-                                                                = new string(newnewnew);
+                                                                = new string(Reference_Key);
                                                                 Creat_Nuclide_Map.AME_Data[Find_AME_Location].Data_source_nsr_Number += 1;
                                                             }
                                                         }
@@ -1491,7 +1491,7 @@ public class Show_MoreInformation : MonoBehaviour
                                                         for (int i = 0; i < Creat_Nuclide_Map.AME_Data[Find_AME_Location].Data_source_nsr_Number; i++)
                                                         {
 
-                                                            if (string.Compare(new string(newnewnew), Creat_Nuclide_Map.AME_Data[Find_AME_Location].Data_source_nsr[i]) == 0)
+                                                            if (string.Compare(new string(Reference_Key), Creat_Nuclide_Map.AME_Data[Find_AME_Location].Data_source_nsr[i]) == 0)
                                                             {
                                                                 is_hav = true;
                                                             }
@@ -1504,7 +1504,7 @@ public class Show_MoreInformation : MonoBehaviour
                                                                 Creat_Nuclide_Map.AME_Data[Find_AME_Location].Data_source_Value[Creat_Nuclide_Map.AME_Data[Find_AME_Location].Data_source_nsr_Number]
                                                                 = new string(Degven);
                                                                 Creat_Nuclide_Map.AME_Data[Find_AME_Location].Data_source_nsr[Creat_Nuclide_Map.AME_Data[Find_AME_Location].Data_source_nsr_Number]
-                                                                = new string(newnewnew);
+                                                                = new string(Reference_Key);
                                                                 Creat_Nuclide_Map.AME_Data[Find_AME_Location].Data_source_nsr_Number += 1;
                                                             }
                                                         }
@@ -1521,7 +1521,7 @@ public class Show_MoreInformation : MonoBehaviour
                                                         for (int i = 0; i < Creat_Nuclide_Map.AME_Data[Find_AME_Location].Data_source_nsr_Number; i++)
                                                         {
 
-                                                            if (string.Compare(new string(newnewnew), Creat_Nuclide_Map.AME_Data[Find_AME_Location].Data_source_nsr[i]) == 0)
+                                                            if (string.Compare(new string(Reference_Key), Creat_Nuclide_Map.AME_Data[Find_AME_Location].Data_source_nsr[i]) == 0)
                                                             {
                                                                 is_hav = true;
                                                             }
@@ -1534,7 +1534,7 @@ public class Show_MoreInformation : MonoBehaviour
                                                                 Creat_Nuclide_Map.AME_Data[Find_AME_Location].Data_source_Value[Creat_Nuclide_Map.AME_Data[Find_AME_Location].Data_source_nsr_Number]
                                                                 = new string(Degven);
                                                                 Creat_Nuclide_Map.AME_Data[Find_AME_Location].Data_source_nsr[Creat_Nuclide_Map.AME_Data[Find_AME_Location].Data_source_nsr_Number]
-                                                                = new string(newnewnew);
+                                                                = new string(Reference_Key);
                                                                 Creat_Nuclide_Map.AME_Data[Find_AME_Location].Data_source_nsr_Number += 1;
                                                             }
                                                         }
@@ -1551,7 +1551,7 @@ public class Show_MoreInformation : MonoBehaviour
                                                         for (int i = 0; i < Creat_Nuclide_Map.AME_Data[Find_AME_Location].Data_source_nsr_Number; i++)
                                                         {
 
-                                                            if (string.Compare(new string(newnewnew), Creat_Nuclide_Map.AME_Data[Find_AME_Location].Data_source_nsr[i]) == 0)
+                                                            if (string.Compare(new string(Reference_Key), Creat_Nuclide_Map.AME_Data[Find_AME_Location].Data_source_nsr[i]) == 0)
                                                             {
                                                                 is_hav = true;
                                                             }
@@ -1564,7 +1564,7 @@ public class Show_MoreInformation : MonoBehaviour
                                                                 Creat_Nuclide_Map.AME_Data[Find_AME_Location].Data_source_Value[Creat_Nuclide_Map.AME_Data[Find_AME_Location].Data_source_nsr_Number]
                                                                 = new string(Degven);
                                                                 Creat_Nuclide_Map.AME_Data[Find_AME_Location].Data_source_nsr[Creat_Nuclide_Map.AME_Data[Find_AME_Location].Data_source_nsr_Number]
-                                                                = new string(newnewnew);
+                                                                = new string(Reference_Key);
                                                                 Creat_Nuclide_Map.AME_Data[Find_AME_Location].Data_source_nsr_Number += 1;
                                                             }
                                                         }
