@@ -411,7 +411,7 @@ public partial class Creat_Nuclide_Map : MonoBehaviour {
                 // 1.5.
                 if (readin_previous_n && readin_next_n) {
                     float delta_3n = (float)(Mathf.Pow(-1, center_A) * 0.5 * (next_n_ME - 2 * (double)AME_Data[k].ME_User + previous_n_ME));
-                    float delta_3n_error = (float)Mathf.Sqrt((float)(next_n_MEError * next_n_MEError + AME_Data[k].MEError_User * AME_Data[k].MEError_User + previous_n_MEError * previous_n_MEError));
+                    float delta_3n_error = Mathf.Sqrt((float)(next_n_MEError * next_n_MEError + AME_Data[k].MEError_User * AME_Data[k].MEError_User + previous_n_MEError * previous_n_MEError));
                     AME_Data[k].Delta3n_User = delta_3n;
                     AME_Data[k].Delta3nError_User = delta_3n_error;
                 }
@@ -419,7 +419,7 @@ public partial class Creat_Nuclide_Map : MonoBehaviour {
                 // the result goes into that neighbour's entry.
                 if (readin_next_n && readin_next_np) {
                     float delta_3n = (float)(Mathf.Pow(-1, center_A + 1) * 0.5 * (next_np_ME - 2 * (double)next_n_ME + AME_Data[k].ME_User));
-                    float delta_3n_error = (float)Mathf.Sqrt((float)(next_n_MEError * next_n_MEError + AME_Data[k].MEError_User * AME_Data[k].MEError_User + next_np_MEError * next_np_MEError));
+                    float delta_3n_error = Mathf.Sqrt((float)(next_n_MEError * next_n_MEError + AME_Data[k].MEError_User * AME_Data[k].MEError_User + next_np_MEError * next_np_MEError));
                     AME_Data[next_n_location].Delta3n_User = delta_3n;
                     AME_Data[next_n_location].Delta3nError_User = delta_3n_error;
                 }
@@ -427,7 +427,7 @@ public partial class Creat_Nuclide_Map : MonoBehaviour {
                 // in that neighbour's entry.
                 if (readin_previous_n && readin_previous_np) {
                     float delta_3n = (float)(Mathf.Pow(-1, center_A - 1) * 0.5 * (AME_Data[k].ME_User - 2d * previous_n_ME + previous_np_ME));
-                    float delta_3n_error = (float)Mathf.Sqrt((float)(previous_n_MEError * previous_n_MEError + AME_Data[k].MEError_User * AME_Data[k].MEError_User + previous_np_MEError * previous_np_MEError));
+                    float delta_3n_error = Mathf.Sqrt((float)(previous_n_MEError * previous_n_MEError + AME_Data[k].MEError_User * AME_Data[k].MEError_User + previous_np_MEError * previous_np_MEError));
                     AME_Data[previous_n_location].Delta3n_User = delta_3n;
                     AME_Data[previous_n_location].Delta3nError_User = delta_3n_error;
                 }

@@ -493,7 +493,7 @@ public class LiseData : MonoBehaviour
                         // The grade is floor(log10(|total rate|)). Example: 3.2e-4 gives log10 =
                         // -3.49, so grade -4.
                         double double_tmp = Mathf.Log10(Mathf.Abs((float)Creat_Nuclide_Map.AME_Data[i].Total_IonProductionRate));
-                        Creat_Nuclide_Map.AME_Data[i].Degree_IonProdRate = (int)Mathf.FloorToInt((float)double_tmp);
+                        Creat_Nuclide_Map.AME_Data[i].Degree_IonProdRate = Mathf.FloorToInt((float)double_tmp);
                         if (Max_DegreeProdRate < Creat_Nuclide_Map.AME_Data[i].Degree_IonProdRate) Max_DegreeProdRate = Creat_Nuclide_Map.AME_Data[i].Degree_IonProdRate;
                         if (Min_DegreeProdRate > Creat_Nuclide_Map.AME_Data[i].Degree_IonProdRate) Min_DegreeProdRate = Creat_Nuclide_Map.AME_Data[i].Degree_IonProdRate;
                     }
