@@ -149,12 +149,13 @@ public partial class Creat_Nuclide_Map : MonoBehaviour
 
         // 2. 创建核素点数据
         List<NuclideMapGraphic.NuclidePoint> points = new List<NuclideMapGraphic.NuclidePoint>();
+        List<int> pointData = new List<int>();
 
         for (int i = 0; i < Data_Number; i++)
         {
             var data = AME_Data[i];
             // Isomer entries and entries with A of 0 or less get no point, so points do not line
-            // up index for index with AME_Data.
+            // up index for index with AME_Data; pointData keeps each point's AME_Data index.
             if (data.A <= 0 || data.is_isomers) continue;
 
             // 坐标计算（基于N-Z参数化）
@@ -179,6 +180,7 @@ public partial class Creat_Nuclide_Map : MonoBehaviour
                 is_Isomer = data.is_isomers,
                 Isomer_Levels = Isomer_Levels
             });
+            pointData.Add(i);
         }
 
         // 3. 传递数据给自定义图形组件
@@ -186,10 +188,10 @@ public partial class Creat_Nuclide_Map : MonoBehaviour
 
         // 4. 添加标签系统（Text组件）
         ClearNuclideLabels();
-        for (int i = points.Count; i < points.Count; i++)
+        for (int i = 0; i < points.Count; i++)
         {
             var p = points[i];
-            var data = AME_Data[i];
+            var data = AME_Data[pointData[i]];
 
             // 创建元素符号标签
             var nameGO = new GameObject($"Name_{data.Name}_{data.A}");

@@ -29,6 +29,10 @@ public class StartTests
             foreach (var s in new[] { "Sn", "S2n", "Sp", "S2p" })
                 Assert.Contains($"{s} Dripline ({model}) inactive", run.Out);
         Assert.EndsWith($"mesh quads {ground.Count}", run.Line("NuclideMap-Gpu").Trim());
+        // Each ground state's name label sits on its own point at (N*20, Z*20), so N + Z there is the A of its name.
+        var names = run.Out.Split('\n').Where(l => l.StartsWith("  Name_")).ToList();
+        Assert.Equal(ground.Count, names.Count);
+        Assert.All(names, l => Assert.Equal(int.Parse(l.Split(' ', 4)[2].Split('_')[2]), (int)((At(l).x + At(l).y) / 20)));
         // Mode 0 paints by decay: 12C stable black, 14C beta-minus blue.
         Assert.Contains("colour rgb(0,0,0)", run.Lines("Square(Clone)").Single(l => l.Contains("(-213.999,-4)")));
         Assert.Contains("colour rgb(0,0,1)", run.Lines("Square(Clone)").Single(l => l.Contains("(-211.999,-4)")));
