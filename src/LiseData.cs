@@ -362,6 +362,7 @@ public class LiseData : MonoBehaviour
         try
         {
             Out_AMEInfor_number = 0;
+            Max_DegreeProdRate = -1000; Min_DegreeProdRate = 100000;
             //去掉以前读取到的信息
             for (int i = 0; i < Creat_Nuclide_Map.Data_Number; i++)
             {
@@ -371,6 +372,7 @@ public class LiseData : MonoBehaviour
                     Creat_Nuclide_Map.AME_Data[i].MainBeam_Ion = false;
                     Creat_Nuclide_Map.AME_Data[i].Fragment_Ion = false;
                     Creat_Nuclide_Map.AME_Data[i].Target_Ion = false;
+                    Creat_Nuclide_Map.AME_Data[i].Charge_Number = 0;
                 }
             }
             //读取并输出每一行
@@ -610,8 +612,9 @@ public class LiseData : MonoBehaviour
     }
     private bool Production_Claculation()
     {
-        // Reset on every run so the legend reflects this duration only.
-        Max_ProdExp = -100000;
+        // Reset on every run so the legend reflects this duration only; it stays 0, with every
+        // legend entry hidden, when no fragment reaches one count.
+        Max_ProdExp = 0;
         // Duration is entered in hours and turned into whole seconds: 2.5 h gives 9000 s.
         // Unparseable text gives 0, so no ion counts reach 1.
         double time_double = 0; double.TryParse(CalculationPlane_obj.transform.Find("StorageRing-Plane").Find("DurationExp").GetComponent<TMPro.TMP_InputField>().text, out time_double);
@@ -878,6 +881,9 @@ public class LiseData : MonoBehaviour
         GameObject Up_Degree = CalculationPlane_obj.transform.Find("StorageRing-Plane").Find("SigmaT-T").Find("Up").gameObject;
         GameObject Down_Degree = CalculationPlane_obj.transform.Find("StorageRing-Plane").Find("SigmaT-T").Find("Down").gameObject;
         GameObject Scatter_point = CalculationPlane_obj.transform.Find("StorageRing-Plane").Find("SigmaT-T").gameObject;
+        // The points of an earlier draw go first.
+        foreach (Transform old in Scatter_point.transform)
+            if (old.name == "Point-0(Clone)") Destroy(old.gameObject);
         if (StorageRingPlane_Is_Open && num_Nuclide > 0)
         {
             float LineLengthX = Right_Degree.transform.position.x - Left_Degree.transform.position.x;

@@ -92,6 +92,32 @@ public class LiseTests
     }
 
     [Fact]
+    public void EachCalculationAndEachLoadStartsAfresh()
+    {
+        var first = ProductionFile("20Ne, 10, 20, 140.0, 0.5, 1.0, 0.9, 10+, 2.5e-1", "22Na, 11, 22, 140.0, 0.5, 1.0, 0.9, 11+, 4.0e-2",
+            "22Na, 11, 22, 140.0, 0.5, 1.0, 0.9, 10+, 1.0e-3", "18O, 8, 18, 140.0, 0.5, 1.0, 0.9, 8+, 2.0e-4", "14C, 6, 14, 140.0, 0.5, 1.0, 0.9, 6+, 3.0e-6");
+        var second = ProductionFile("20Ne, 10, 20, 140.0, 0.5, 1.0, 0.9, 10+, 2.5e-1", "22Na, 11, 22, 140.0, 0.5, 1.0, 0.9, 10+, 4.0e-2",
+            "18O, 8, 18, 140.0, 0.5, 1.0, 0.9, 8+, 2.0e-2");
+        var run = Run.Program(OpenLoadMenu + $"type Canvas/LoadMenu/FilePath_Input {first}\nclick Canvas/LoadMenu/Load\nkey L\n" +
+            $"click Canvas/Calculation\nclick Canvas/CalculationPlane/StorageRing\ntype {Ring}/DurationExp 0\n" +
+            $"type {Ring}/RingLength 128.8\ntype {Ring}/Gamma-t 1.4\nclick Canvas/CalculationPlane/Calculate\nshow Canvas/Obj_Legend/Legend_Lise\n" +
+            $"type {Ring}/DurationExp 10\nclick Canvas/CalculationPlane/Calculate\nclick Canvas/CalculationPlane/Calculate\nshow {Ring}/SigmaT-T\n" +
+            $"type Canvas/LoadMenu/FilePath_Input {second}\nclick Canvas/LoadMenu/Load\nkey L\nshow Canvas/Obj_Legend/Legend_Lise\n" +
+            $"click Canvas/CalculationPlane/Calculate\nshow {Ring}/SigmaT-T");
+
+        // No fragment reaches one count in 0 hours: every legend item is hidden.
+        var none = run.Out.Split("Legend_Lise (")[1].Split("SigmaT-T (")[0];
+        Assert.Contains("  1 inactive", none);
+        Assert.DoesNotContain("error:", run.Out);
+        // The second calculation redraws the three points; the second file, read alone, gives two decades and
+        // two fully stripped fragments (20Ne 10+, 18O 8+), none of the first file's charge states.
+        var charts = run.Out.Split("SigmaT-T (");
+        Assert.Equal(3, charts[1].Split('\n').Count(l => l.StartsWith("  Point-0(Clone) ")));
+        Assert.Contains("  3 inactive", charts[1].Split("Legend_Lise (")[1].Split('\n'));
+        Assert.Equal(2, charts[2].Split('\n').Count(l => l.StartsWith("  Point-0(Clone) ")));
+    }
+
+    [Fact]
     public void CancelledBrowseMissingFileAndShortFileChangeNothing()
     {
         var shortFile = Path.Combine(Directory.CreateTempSubdirectory("lise").FullName, "short.lpp");
